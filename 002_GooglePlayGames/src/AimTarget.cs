@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class AimTarget : AObject {
+
+	AimManager aimManagerCache;
+	public Priority priority = Priority.Low;
+
+	AimManager aimManager {
+		get {
+			if (aimManagerCache == null) {
+				aimManagerCache = AimManager.current;
+			}
+			return aimManagerCache;
+		}
+	}
+
+	/// <summary>
+	/// Registers only once the scenario starts; after that OnEnable and OnDisable keep the
+	/// registration in step.
+	/// </summary>
+	void Start() {
+		Scenario.Find().onStarted += OnScenarioStarted;
+	}
+
+	void OnScenarioStarted(Scenario scenario) {
+		// Unsubscribes first so that a later start event cannot add this target again.
+		scenario.onStarted -= OnScenarioStarted;
+		Register();
+	}
+
+	void Register() {
+		if (aimManager != null) {
+			aimManager.AddAimTarget(this);
+		}
+	}
+
+	void Unregister() {
+		// Uses the cached field so that no player search runs during teardown.
+		if (aimManagerCache != null) {
+			aimManagerCache.RemoveAimTarget(this);
+		}
+	}
+
+	void OnEnable() {
+		// Can run before Start, so a target may be added twice when the scenario start registers
+		// it again.
+		Register();
+	}
+
+	void OnDisable() {
+		Unregister();
+	}
+
+	void OnDestroy() {
+		Unregister();
+	}
+
+	public enum Priority {
+		Never,
+		Low,
+		Medium,
+		Hight
+	}
+}

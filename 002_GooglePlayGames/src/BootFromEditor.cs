@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[ExecuteInEditMode()]
+public class BootFromEditor : MonoBehaviour {
+#if UNITY_EDITOR 
+	void Awake()
+	{
+		Application.LoadLevelAdditive("_Boot");
+	}
+#endif	
+}

@@ -1,0 +1,74 @@
+using UnityEngine;
+
+[RequireComponent(typeof(Campaign))]
+public class CampaignConfig : MonoBehaviour 
+{	
+	public TextAsset file_info;
+	public TextAsset file_items;
+	
+	Campaign campaign
+	{
+		get
+		{
+			return GetComponent<Campaign>();
+		}
+	}
+	
+	[ContextMenu("LOAD")]
+	public void LoadData()
+	{
+		LoadInfo();
+		LoadItems();
+	}
+	
+	void LoadInfo()
+	{
+		string lines = file_info.text;
+		string[] values = lines.Split('\n');			
+		foreach(string value in values)
+		{
+			string[] data = value.Split(';');
+			string missionName  = data[0];
+			MissionInfo mission = campaign.GetMissionByName(missionName);
+			
+			if(mission != null)
+			{
+				mission.stage = (MissionStage)int.Parse(data[1]);
+				mission.type  = (MissionType) int.Parse(data[2]);
+				
+				mission.scene = (Scene) int.Parse(data[3]);
+				mission.expReward = int.Parse(data[4]);
+				mission.moneyReward = new Money(data[5].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[6]));
+				mission.level = int.Parse(data[7]);
+				mission.ehp = int.Parse(data[8]);
+			}
+		}
+	}
+	
+	void LoadItems()
+	{
+		string lines = file_items.text;
+		string[] values = lines.Split ('\n');
+		foreach(string value in values)
+		{
+			string[] data = value.Split(';');
+			string missionName  = data[0];
+			MissionInfo mission = campaign.GetMissionByName(missionName);
+			
+			if(mission != null)
+			{
+				mission.equipmentItems.Clear();
+				
+				for(int i = 0; i < 5; i++)
+				{
+					int index = i * 2 + 1;
+					string itemName = data[index];
+					int itemCount = int.Parse(data[index + 1]);
+					
+					MissionEquipment equip = new MissionEquipment(itemName, itemCount);
+					mission.equipmentItems.Add(equip);
+				}
+			}
+		}
+	}
+}

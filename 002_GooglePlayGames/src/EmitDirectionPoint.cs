@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Always the transform's current position.
+/// </summary>
+public class EmitDirectionPoint : EmitArea
+{
+    public override Vector3 GetPoint()
+    {
+        return positionTransform.position;
+    }
+}

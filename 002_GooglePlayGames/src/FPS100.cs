@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FPS100 : MonoBehaviour 
+{
+	void Awake () {
+		Application.targetFrameRate = 100;
+	}
+}

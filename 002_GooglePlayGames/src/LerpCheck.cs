@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class LerpCheck : MonoBehaviour 
+{
+	public GUIText log;
+	public int count = 10000;
+	
+	void FixedUpdate()
+	{
+		float startTime = Time.timeSinceLevelLoad;
+		for(int i = 0; i < count; i++)
+		{
+		}
+		float totalTime = Time.timeSinceLevelLoad - startTime;
+		
+		log.text = totalTime.ToString();
+	}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[RequireComponent(typeof(LevelsData))]
+public class LevelsDataConfig : MonoBehaviour 
+{	
+	public TextAsset file;
+		
+	LevelsData levelsData;
+	
+	void Awake()
+	{
+		levelsData = GetComponent<LevelsData>();
+		LoadData();
+	}
+	
+	[ContextMenu("Load")]
+	public void LoadData()
+	{
+		string lines = file.text;
+		string[] values = lines.Split ('\n');
+		
+		foreach(string value in values)
+		{
+			string[] data = value.Split(';');
+			int exp = int.Parse(data[0]);
+			int points = int.Parse(data[1]);
+			Money money = new Money(data[2].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[3]));
+			Money goldMoney = new Money(data[4].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[5]));
+			
+			LevelInfo info = new LevelInfo(exp, points, money, goldMoney);
+			
+			levelsData.levels.Add(info);
+		}
+	}	
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves the same as Cannon.
+/// </summary>
+public class MachineGun: Cannon {
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Thin wrapper that forwards EmitterSettings to the legacy ParticleEmitter on this GameObject.
+/// </summary>
+public class MyParticle : MonoBehaviour
+{
+    public string particleName = string.Empty;
+
+    ParticleEmitter currentParticleEmmiter;
+
+    void Awake()
+    {
+        // The emitter is looked up once; it must exist at Awake.
+        currentParticleEmmiter = gameObject.particleEmitter;
+    }
+
+    public void Emit(EmitterSettings settings)
+    {
+        currentParticleEmmiter.Emit(
+            settings.point, 
+            settings.velocity, 
+            settings.size, 
+            settings.energy, 
+            settings.color, 
+            settings.rotation, 
+            settings.angularVelocity);
+    }
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class RobotWeaponAim : WeaponAimBehaviour {
+	
+	public Transform[] weapons;
+	public float rotateSpeed = 360f;
+	public float resetSpeed = 5f;
+	public float aimAngle = 5f;
+	public float rotateDelay = 1f;
+
+	Quaternion previousRotation = Quaternion.identity;
+	Quaternion currentRotation = Quaternion.identity;
+	Vector3 targetPosition;
+	float rotateTime;
+	float rotateTimer;
+	float rotateDelayTimer;
+
+	/// <summary>
+	/// Aimed when within aimAngle degrees of the last requested rotation.
+	/// </summary>
+	public override bool aim { get { return Quaternion.Angle(currentRotation, rotation) < aimAngle; } }
+	
+	void OnEnable() {
+		currentRotation = Quaternion.identity;
+	}
+	
+	void Update() {
+		float deltaTime = Time.deltaTime;
+		if (deltaTime == 0) return;
+		// Identity is used as the "no target" marker, so an aim that is exactly identity counts as
+		// a reset.
+		if (currentRotation != Quaternion.identity) {
+			rotateTimer += deltaTime;
+			// At t = rotateTimer / rotateTime the turn finishes after rotateTime. A rotateTime of
+			// 0 divides by zero, and Lerp clamps t at 1.
+			rotation = Quaternion.Lerp(previousRotation, currentRotation, rotateTimer / rotateTime);
+			foreach (Transform weapon in weapons) {
+				// Each barrel looks at a point 1 unit above the target, then blends back from the
+				// previous rotation by the same fraction.
+				weapon.LookAt(targetPosition + Vector3.up);
+				weapon.rotation = Quaternion.Lerp(previousRotation, weapon.rotation, rotateTimer / rotateTime);
+			}
+		}
+		else {
+			// The return to rest starts only after rotateDelay seconds without a new aim.
+			rotateDelayTimer += deltaTime;
+			if (rotateDelayTimer >= rotateDelay) {
+				localRotation = Quaternion.Lerp(localRotation, currentRotation, deltaTime * resetSpeed);
+				foreach (Transform weapon in weapons) {
+					weapon.rotation = Quaternion.Lerp(weapon.rotation, rotation, deltaTime * resetSpeed);
+				}
+			}
+		}
+	}
+
+	public override void Aim(Vector3 vector) {
+		// The target is flattened to y = 0, so the aim stays horizontal; the vector is a world
+		// position, not a direction.
+		vector.y = 0;
+		targetPosition = vector;
+		currentRotation = Quaternion.LookRotation(vector - position);
+		previousRotation = rotation;
+		rotateTimer = 0;
+		// With rotateSpeed at 360°/s, a 90° turn takes 0.25 s.
+		rotateTime = Quaternion.Angle(currentRotation, previousRotation) / rotateSpeed;
+		rotateDelayTimer = 0;
+	}
+
+	public override void Reset() {
+		currentRotation = Quaternion.identity;
+	}
+}

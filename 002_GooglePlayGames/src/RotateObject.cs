@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Rotates by real time, so it keeps turning while the game is paused.
+/// </summary>
+public class RotateObject : AObject
+{
+	public float speed = 1f;
+
+	public Vector3 axis = Vector3.left;
+
+	private float lastTime;
+
+	private void Update()
+	{
+		// lastTime starts at 0, so the first frame rotates by the whole time since startup.
+		base.goTransform.RotateAroundLocal(this.axis, this.speed * (Time.realtimeSinceStartup - this.lastTime));
+		this.lastTime = Time.realtimeSinceStartup;
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class SawThrower : Weapon
+{
+    public Transform point;
+    public UnitAnimationClip sawBack;
+	
+    public override bool ready
+    {
+        get
+        {
+            return base.ready;
+        }
+    }
+
+    [ContextMenu("Fire")]
+    public override void Fire()
+    {
+		base.Fire();
+    }
+	
+	public void Launch()
+	{
+		SawMount s = mount.Instantiate(point.position, point.rotation, damage) as SawMount;
+        s.onRemove += OnMountRemove;
+        Reload();
+	}
+
+    private void OnMountRemove(SawMount saw)
+    {
+        saw.onRemove -= OnMountRemove;
+        sawBack.Play();
+    }
+}

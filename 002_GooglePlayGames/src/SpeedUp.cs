@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Multiplies the unit's speed range by speedUpRate for the effect time.
+/// </summary>
+public class SpeedUp : PowerUp
+{
+    private RallyPointMovement movement;
+    private float defaultSpeedValue;
+
+    public float speedUpRate = 1.0f;
+
+    public SpeedUp()
+    {
+        
+    }
+
+    public override void Apply(Hitable hitable)
+    {
+        base.Apply(hitable);
+
+        Unit unit = hitable as Unit;
+        this.movement = unit.movement as RallyPointMovement;
+
+        if (this.movement != null)
+        {
+            // Only the max speed is saved, so Release sets both min and max to the old max.
+            this.defaultSpeedValue = this.movement.movementSpeed.max;
+            // Example: rate 1.5 turns a range of 2 to 4 into 3 to 6.
+            this.movement.movementSpeed.min *= this.speedUpRate;
+            this.movement.movementSpeed.max *= this.speedUpRate;
+        }
+    }
+
+    public override void Release()
+    {
+        base.Release();
+
+        if (this.movement != null)
+        {
+            this.movement.movementSpeed.min = this.defaultSpeedValue;
+            this.movement.movementSpeed.max = this.defaultSpeedValue;
+        }
+    }
+}

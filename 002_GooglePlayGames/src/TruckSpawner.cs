@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; TruckController only keeps a reference to it.
+/// </summary>
+public class TruckSpawner: MonoBehaviour {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Adds no members; all behaviour comes from UIToggleSet.
+/// </summary>
+public class UIActsBar : UIToggleSet {
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UploadData : MonoBehaviour 
+{
+	public static int sceneDataIndex;
+	
+	void Awake () 
+	{
+		Application.LoadLevelAdditive(sceneDataIndex);
+	}
+}
