@@ -1,5 +1,3 @@
-using InApp;
-using Map;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Map;
 using System;
 using UnityEngine;
 

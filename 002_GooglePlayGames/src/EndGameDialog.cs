@@ -16,7 +16,7 @@ public class EndGameDialog : UIScreenElement
         // install.
         shown = PlayerPrefs.GetInt("EndGameShown_t1", 0) == 1;
 
-        var campaign = Map.Campaign.Find();
+        var campaign = Campaign.Find();
         if (campaign.completedMissionCount >= campaign.missions.Count && !shown)
         {
             screen.Show("EndGameDialog");

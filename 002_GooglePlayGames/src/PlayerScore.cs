@@ -90,7 +90,7 @@ public class PlayerScore : PlayerListener
     private void OnAddedFragBonus(FragsController.FragType fragType)
     {
         // Only enemy frags count as kills.
-        if (fragType == FragsController.FragType.Enemy) this.kills++;
+        if (fragType == FragsController.FragType.Unit) this.kills++;
     }
 
     private void OnScenarioFinished(Scenario scenario, bool flag)

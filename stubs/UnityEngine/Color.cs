@@ -1,0 +1,49 @@
+// Stand-in for Unity's engine (UnityEngine): the RGBA colour struct.
+namespace UnityEngine {
+
+	/// <summary>
+	/// An RGBA colour with components from 0 to 1.
+	/// </summary>
+	public struct Color {
+
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		/// <summary>
+		/// Opaque: a is 1.
+		/// </summary>
+		public Color(float r, float g, float b) {
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			a = 1f;
+		}
+
+		public Color(float r, float g, float b, float a) {
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
+		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
+		public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
+		/// <summary>
+		/// Unity's yellow is not pure: (1, 0.92, 0.016).
+		/// </summary>
+		public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
+
+		/// <summary>
+		/// t is clamped to [0, 1]; all four components are interpolated.
+		/// </summary>
+		public static Color Lerp(Color a, Color b, float t) {
+			t = Mathf.Clamp01(t);
+			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+		}
+	}
+}

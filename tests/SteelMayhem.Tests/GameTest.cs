@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one static world: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base for the game's tests: a fresh engine (no objects, PlayerPrefs in memory) whose log a test can read,
+/// and helpers that create objects the way a scene or prefab would hold them.
+/// </summary>
+public abstract class GameTest : IDisposable {
+	readonly StringWriter log = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	protected GameTest() {
+		Engine.Reset();
+		Console.SetOut(log);
+	}
+
+	public void Dispose() {
+		Console.SetOut(console);
+	}
+
+	/// <summary>
+	/// Everything Debug.Log printed since the test began.
+	/// </summary>
+	protected string Log {
+		get { return log.ToString(); }
+	}
+
+	protected static T Make<T>(string name) where T : Component {
+		return new GameObject(name).AddComponent<T>();
+	}
+
+	protected static T Make<T>(string name, Component parent) where T : Component {
+		T component = Make<T>(name);
+		component.transform.parent = parent.transform;
+		return component;
+	}
+
+	/// <summary>
+	/// A tap on the element's centre through the UIManager's mouse path (the UI camera maps one
+	/// pixel to one unit, centred on the screen).
+	/// </summary>
+	protected static void Click (UIElement element) {
+		Vector3 point = element.position;
+		Engine.mousePosition = new Vector3(point.x + Screen.width / 2f, point.y + Screen.height / 2f, 0);
+		Engine.mouseButton = true;
+		Engine.Step();
+		Engine.mouseButton = false;
+		Engine.Step();
+	}
+
+	protected static TextAsset Data(string path) {
+		return (TextAsset)Resources.Load(path);
+	}
+}
