@@ -28,7 +28,7 @@ public class Campaign : MonoBehaviour {
 	public void LoadMission(string missionName) {
 		foreach (MissionInfo mission in missions) {
 			if (mission.name == missionName) {
-				mission.Instantiate();
+				Game.currentMission = mission.Instantiate();
 				break;
 			}
 		}

@@ -53,6 +53,17 @@ public abstract class GameTest : IDisposable {
 		Engine.Step();
 	}
 
+	/// <summary>
+	/// Frames until done (downloads run on a thread), at most about ten seconds.
+	/// </summary>
+	protected static void Until (Func<bool> done) {
+		for (int i = 0; i < 2000 && !done(); i++) {
+			Engine.Step();
+			System.Threading.Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
 	protected static TextAsset Data(string path) {
 		return (TextAsset)Resources.Load(path);
 	}

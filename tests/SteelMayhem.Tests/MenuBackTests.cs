@@ -1,0 +1,64 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuBackTests : GameTest {
+
+	static void Press (KeyCode key) {
+		Engine.keys.Add(key);
+		Engine.Step();
+		Engine.keys.Remove(key);
+		Engine.Step();
+	}
+
+	[Fact]
+	public void BackKeyWalksBackThroughScreensThenAsksToQuitAndYesQuits () {
+		UIManager manager = Scenes.UI();
+		QuitDialog dialog = Scenes.ScreenElement<QuitDialog>("QuitDialog", manager);
+		dialog.yesBtn = Scenes.Button("Yes", dialog, -50);
+		dialog.noBtn = Scenes.Button("No", dialog, 50);
+		UIScreen screen = MenuScenes.Screen(MenuScenes.Plain("Main", manager), MenuScenes.Plain("Settings", manager), dialog);
+		Make<ScreenBackButton>("BackButton").exitState = "Main";
+		screen.Show("Settings");
+		Engine.Step();
+
+		Press(KeyCode.Escape);
+		Assert.Equal("Main", screen.currentState);
+		Press(KeyCode.Escape);
+		Assert.Equal("QuitDialog", screen.currentState);
+		Click(dialog.noBtn);
+		Assert.Equal("Main", screen.currentState);
+		Assert.False(Engine.quitRequested);
+
+		Press(KeyCode.Escape);
+		Click(dialog.yesBtn);
+		Assert.True(Engine.quitRequested);
+	}
+
+	[Fact]
+	public void PauseKeyTogglesThePauseScreenAndGameTimeAndMenuLeavesUnpaused () {
+		MenuScenes.Levels(null);
+		MenuScenes.Sound();
+		UIManager manager = Scenes.UI();
+		Pause pause = Scenes.ScreenElement<Pause>("Pause", manager);
+		pause.soundSettings = pause.gameObject.AddComponent<UISoundSettings>();
+		pause.soundSettings.soundsCheckBox = Make<UICheckBox>("Sounds", pause.view);
+		pause.soundSettings.musicCheckBox = Make<UICheckBox>("Music", pause.view);
+		pause.menuButton = Scenes.Button("Menu", pause, 0);
+		UIScreen screen = MenuScenes.Screen(MenuScenes.Plain("Game", manager), pause, MenuScenes.Plain("Loading", manager));
+		Engine.Step();
+
+		Press(KeyCode.Escape);
+		Assert.Equal("Pause", screen.currentState);
+		float time = Time.time;
+		Engine.Run(1);
+		Assert.Equal(time, Time.time);
+		Press(KeyCode.Escape);
+		Assert.Equal("Game", screen.currentState);
+		Assert.False(Game.pause);
+
+		Press(KeyCode.Escape);
+		Click(pause.menuButton);
+		Assert.False(Game.pause);
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+}
