@@ -54,6 +54,16 @@ public abstract class GameTest : IDisposable {
 	}
 
 	/// <summary>
+	/// A key pressed for one frame and released the next.
+	/// </summary>
+	protected static void Press (KeyCode key) {
+		Engine.keys.Add(key);
+		Engine.Step();
+		Engine.keys.Remove(key);
+		Engine.Step();
+	}
+
+	/// <summary>
 	/// Frames until done (downloads run on a thread), at most about ten seconds.
 	/// </summary>
 	protected static void Until (Func<bool> done) {

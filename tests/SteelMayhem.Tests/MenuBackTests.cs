@@ -3,13 +3,6 @@ using Xunit;
 
 public class MenuBackTests : GameTest {
 
-	static void Press (KeyCode key) {
-		Engine.keys.Add(key);
-		Engine.Step();
-		Engine.keys.Remove(key);
-		Engine.Step();
-	}
-
 	[Fact]
 	public void BackKeyWalksBackThroughScreensThenAsksToQuitAndYesQuits () {
 		UIManager manager = Scenes.UI();

@@ -125,13 +125,6 @@ public class ModeHelperTests : ModeTest {
 		Assert.Contains("complete False", Log);
 	}
 
-	static void Press (KeyCode key) {
-		Engine.keys.Add(key);
-		Engine.Step();
-		Engine.keys.Remove(key);
-		Engine.Step();
-	}
-
 	[Fact]
 	public void MainButtonsTestButtonsDoNothingAndItsInAppButtonStartsNoPurchase () {
 		Prefabs.ShopData();
