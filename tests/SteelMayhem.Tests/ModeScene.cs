@@ -167,13 +167,13 @@ public abstract class ModeTest : GameTest {
 
 	/// <summary>
 	/// The "Enemy" CaravanStrategy over the route, and the spawner's truck (prefab 0): driven by an
-	/// AmmoTruckDriver that plays an "Escape" effect at the end.
+	/// AmmoTruckDriver with a BotCaravanBehaviour that plays an "Escape" effect at the end.
 	/// </summary>
 	protected static CaravanStrategy Caravan (BattleScene battle, params Vector3[] route) {
 		Unit truck = Vehicle<Unit>("Truck");
 		AmmoTruckDriver driver = truck.gameObject.AddComponent<AmmoTruckDriver>();
 		driver.unit = truck;
-		driver.defaultBehaviour = truck.gameObject.AddComponent<CaravanDrive>();
+		driver.defaultBehaviour = truck.gameObject.AddComponent<BotCaravanBehaviour>();
 		driver.escapeSoundEffect = Effect("Escape");
 		truck.gameObject.active = true;
 		battle.enemySpawner.units = new Unit[] { truck };
@@ -232,20 +232,6 @@ public abstract class ModeTest : GameTest {
 		Engine.RegisterPrefab("Arrow", tower.pointerMark.arrowPrefab);
 		tower.oilStealEffectPrefab = Effect("OilSteal");
 		return tower;
-	}
-}
-
-/// <summary>
-/// Stands in for the caravan trucks' steering behaviour, whose class is not in the tree: drives to
-/// the driver's point and reports the point done (false) once within a unit of it.
-/// </summary>
-public class CaravanDrive : BotBehaviour {
-	public override bool UpdateBehaviour (float deltaTime) {
-		Vector3 point = behaviourDelegate.GetDestinationPoint();
-		if (!point.IsDistanceHigh(unit.position, 1))
-			return false;
-		unit.Move(point);
-		return true;
 	}
 }
 
