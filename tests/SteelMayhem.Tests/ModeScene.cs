@@ -167,7 +167,7 @@ public abstract class ModeTest : GameTest {
 
 	/// <summary>
 	/// The "Enemy" CaravanStrategy over the route, and the spawner's truck (prefab 0): driven by an
-	/// AmmoTruckDriver with a BotCaravanBehaviour that plays an "Escape" effect at the end.
+	/// AmmoTruckDriver and its BotCaravanBehaviour; the driver plays an "Escape" effect at the end.
 	/// </summary>
 	protected static CaravanStrategy Caravan (BattleScene battle, params Vector3[] route) {
 		Unit truck = Vehicle<Unit>("Truck");
