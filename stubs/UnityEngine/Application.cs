@@ -76,10 +76,10 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// The stand-in reports a local network connection.
+		/// As the driver sets it: a local network connection by default.
 		/// </summary>
 		public static NetworkReachability internetReachability {
-			get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
+			get { return Engine.internetReachability; }
 		}
 
 		/// <summary>

@@ -44,6 +44,10 @@ namespace UnityEngine {
 		/// </summary>
 		public static bool quitRequested;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
+		/// <summary>
+		/// Application.internetReachability; a test may take the device offline.
+		/// </summary>
+		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 
 		/// <summary>
 		/// Input.touches / touchCount / GetTouch for the current frame.
@@ -210,6 +214,7 @@ namespace UnityEngine {
 			levelNames = null;
 			quitRequested = false;
 			systemLanguage = SystemLanguage.English;
+			internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		}
 
 		/// <summary>

@@ -16,6 +16,8 @@ public abstract class GameTest : IDisposable {
 
 	protected GameTest() {
 		Engine.Reset();
+		IAP.answerPaid = false;
+		ChartboostSDK.Chartboost.impressionVisible = false;
 		Console.SetOut(log);
 	}
 

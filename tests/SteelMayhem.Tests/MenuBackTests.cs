@@ -1,3 +1,4 @@
+using ChartboostSDK;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +15,10 @@ public class MenuBackTests : GameTest {
 		screen.Show("Settings");
 		Engine.Step();
 
+		Chartboost.impressionVisible = true;
+		Press(KeyCode.Escape);
+		Assert.Equal("Settings", screen.currentState);
+		Chartboost.impressionVisible = false;
 		Press(KeyCode.Escape);
 		Assert.Equal("Main", screen.currentState);
 		Press(KeyCode.Escape);

@@ -38,6 +38,10 @@ public class MenuDialogTests : GameTest {
 		Assert.Equal("Map", UIScreen.current.currentState);
 
 		PlayerInfo.current.AddExp(100);
+		Engine.internetReachability = NetworkReachability.NotReachable;
+		RateMe();
+		Assert.Equal("Map", UIScreen.current.currentState);
+		Engine.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Click(RateMe().rateNowButton);
 		Assert.Contains("OpenURL: market://details?id=ru.ralmenex.steelmayhem", Log);
 		Assert.Equal("Map", UIScreen.current.currentState);

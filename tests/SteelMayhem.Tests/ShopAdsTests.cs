@@ -46,13 +46,15 @@ public class ShopAdsTests : ShopTest {
 	}
 
 	[Fact]
-	public void TheTouchBlockLeavesUIInputOnWhileNoAdIsVisible () {
+	public void TheTouchBlockTurnsUIInputOffOnlyWhileAnAdIsVisible () {
 		Make<ChartboostTouchBlock>("TouchBlock");
-		UIManager.enableInput = false;
 		MyCBManager.Show();
-
+		Chartboost.impressionVisible = true;
 		Engine.Step();
+		Assert.False(UIManager.enableInput);
 
+		Chartboost.impressionVisible = false;
+		Engine.Step();
 		Assert.True(UIManager.enableInput);
 	}
 }

@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace ChartboostSDK {
 
 	/// <summary>
-	/// Ad requests are logged and kept, but no ad shows, so no impression is ever visible and no video
-	/// completes by itself. A test raises didCompleteRewardedVideo with completeRewardedVideo.
+	/// Ad requests are logged and kept, but no ad shows, so no impression is visible unless a test says
+	/// so, and no video completes by itself. A test raises didCompleteRewardedVideo with completeRewardedVideo.
 	/// </summary>
 	public class Chartboost {
 
@@ -36,8 +36,13 @@ namespace ChartboostSDK {
 			Debug.Log("Chartboost: no rewarded video to show at " + location);
 		}
 
+		/// <summary>
+		/// False: no ad is on screen. Only a test sets it, to stand for an ad being shown.
+		/// </summary>
+		public static bool impressionVisible;
+
 		public static bool isImpressionVisible() {
-			return false;
+			return impressionVisible;
 		}
 
 		/// <summary>
