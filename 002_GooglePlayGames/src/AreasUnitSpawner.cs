@@ -83,6 +83,7 @@ public class AreasUnitSpawner : UnitSpawner
 	{
 		order.onOrderCompleted -= OnOrderCompleted;
 		orders.Remove(order);
+		OnUnitSpawned(unit);
 	}
 
 	#endregion

@@ -30,7 +30,7 @@ public class MultiGun : Weapon
             base.Fire();
             foreach (Transform t in points)
             {
-                use.robotMount.Use(t.position, t.rotation, use.damage);
+                use.robotMount.Use(t.position, t.rotation, use.damage * multiplier);
             }
             use.Do();
         }

@@ -206,10 +206,12 @@ public class BattleScene {
 		Robot robot = go.AddComponent<Robot>();
 		robot.movement = go.AddComponent<RallyPointMovement>();
 		MultiGun gun = go.AddComponent<MultiGun>();
+		GameObject torso = new GameObject("Torso");
+		torso.transform.parent = go.transform;
 		GameObject barrel = new GameObject("Barrel");
-		barrel.transform.parent = go.transform;
+		barrel.transform.parent = torso.transform;
 		gun.points = new Transform[] { barrel.transform };
-		gun.aimBehaviour = go.AddComponent<RobotWeaponAim>();
+		gun.aimBehaviour = torso.AddComponent<RobotWeaponAim>();
 		((RobotWeaponAim)gun.aimBehaviour).weapons = new Transform[] { barrel.transform };
 		robot.weapon = gun;
 		robot.view = go.AddComponent<RobotView>();
