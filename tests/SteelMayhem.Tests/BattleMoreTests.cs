@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,19 +6,7 @@ using Xunit;
 /// Issue 11, the rest of jobs 2, 5 and 6: the other control schemes, spawners, commanders, bot
 /// behaviours and bonuses, each in a BattleScene on the game's own code.
 /// </summary>
-public class BattleMoreTests : GameTest, IDisposable {
-
-	readonly StringWriter errors = new StringWriter();
-	readonly TextWriter stderr = Console.Error;
-
-	public BattleMoreTests () {
-		Console.SetError(errors);
-	}
-
-	void IDisposable.Dispose () {
-		Console.SetError(stderr);
-		Dispose();
-	}
+public class BattleMoreTests : GameTest {
 
 	[Fact]
 	public void KeyboardAndTiltMoveTheRobotAndStopItWhenLetGo () {
@@ -53,7 +40,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 		Engine.Run(1f);
 		Assert.InRange(robot.position.z - tilted.z, 1f, 6f);
 		Assert.Null(keyboard.unitMoveControlDelegate);
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	[Fact]
@@ -115,7 +102,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 
 		Assert.True(robot.weapon.aim);
 		Assert.InRange(ammo.count, 1, count - 1);
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	[Fact]
@@ -168,7 +155,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 
 		Assert.InRange(ammo.count, 1, count - 1);
 		Assert.True(Vector3.Angle(((MultiGun)robot.weapon).points[0].forward, Vector3.left) < 10f);
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	[Fact]
@@ -242,7 +229,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 		Assert.True(called[1].gameObject.active);
 		Assert.Equal(new Vector3(5, 0, 5), called[1].position);
 		Assert.Equal(15f, called[1].weapon.damage);
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	[Fact]
@@ -275,7 +262,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 		Assert.Equal(escape.position, battle.general.GetSafePoint(enemy.position));
 		((PlayerDefencePoint)defence.controlPoints[0]).advantage = 2;
 		Assert.Equal(enemy.position, defence.GetAttackPoint(battle.robot.position));
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	[Fact]
@@ -332,7 +319,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 		bot = Join(battle, traktor, new Vector3(0, 0, -20));
 		Engine.Run(3f);
 		Assert.True(Vector3.Distance(bot.position, new Vector3(0, 0, -20)) > 2f);
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	/// <summary>
@@ -412,7 +399,7 @@ public class BattleMoreTests : GameTest, IDisposable {
 		Assert.Equal(Armor.Type.normal, robot.armor.type);
 		robot.Hit(new Damage(1));
 		Assert.True(robot.armor.rate < 0.9f);
-		Assert.Equal("", errors.ToString());
+		Assert.Equal("", Errors);
 	}
 
 	static string[] Messages () {

@@ -1,31 +1,11 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Issue 11: the battle jobs, each from its entry on the game's own code in a BattleScene.
 /// </summary>
-public class BattleTests : ShopTest, IDisposable {
-
-	readonly StringWriter errors = new StringWriter();
-	readonly TextWriter stderr = Console.Error;
-
-	public BattleTests () {
-		Console.SetError(errors);
-	}
-
-	void IDisposable.Dispose () {
-		Console.SetError(stderr);
-		Dispose();
-	}
-
-	/// <summary>
-	/// What Debug.LogError printed (exceptions in messages included); a job must leave none.
-	/// </summary>
-	string Errors {
-		get { return errors.ToString(); }
-	}
+public class BattleTests : ShopTest {
 
 	[Fact]
 	public void BattleStartSpawnsTheRobotForEveryListenerThenRunsTheGameWithATimer () {

@@ -12,17 +12,21 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable {
 	readonly StringWriter log = new StringWriter();
+	readonly StringWriter errors = new StringWriter();
 	readonly TextWriter console = Console.Out;
+	readonly TextWriter stderr = Console.Error;
 
 	protected GameTest() {
 		Engine.Reset();
 		IAP.answerPaid = false;
 		ChartboostSDK.Chartboost.impressionVisible = false;
 		Console.SetOut(log);
+		Console.SetError(errors);
 	}
 
 	public void Dispose() {
 		Console.SetOut(console);
+		Console.SetError(stderr);
 	}
 
 	/// <summary>
@@ -30,6 +34,13 @@ public abstract class GameTest : IDisposable {
 	/// </summary>
 	protected string Log {
 		get { return log.ToString(); }
+	}
+
+	/// <summary>
+	/// What Debug.LogError printed (exceptions in messages included); a job must leave none.
+	/// </summary>
+	protected string Errors {
+		get { return errors.ToString(); }
 	}
 
 	protected static T Make<T>(string name) where T : Component {

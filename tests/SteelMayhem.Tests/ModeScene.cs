@@ -1,28 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Base of the issue 12 tests: keeps what Debug.LogError printed (a job must leave it empty), and
-/// builds what a mode's scene holds beyond <see cref="BattleScene"/> (logic, events, strategies,
-/// vehicles, buildings, bonuses, effects); the test's hand in the battle is Kill and RunUntil.
+/// Base of the issue 12 tests: builds what a mode's scene holds beyond <see cref="BattleScene"/>
+/// (logic, events, strategies, vehicles, buildings, bonuses, effects); the test's hand in the battle
+/// is Kill and RunUntil.
 /// </summary>
 public abstract class ModeTest : GameTest {
-	readonly StringWriter errors = new StringWriter();
-	readonly TextWriter stderr = Console.Error;
-
-	protected ModeTest () {
-		Console.SetError(errors);
-	}
-
-	protected string Errors {
-		get {
-			Console.SetError(stderr);
-			return errors.ToString();
-		}
-	}
 
 	/// <summary>A mode's logic with that tag, the robot's spawn area at the origin.</summary>
 	protected static T Logic<T> (string tag) where T : Component {
