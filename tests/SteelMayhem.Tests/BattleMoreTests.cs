@@ -341,7 +341,7 @@ public class BattleMoreTests : GameTest {
 	[Fact]
 	public void AmmoRepairBuffItemAndOilBonusesArePickedUpInRangeChangeTheBalancesAndBuffsEnd () {
 		BattleScene battle = BattleScene.Load("m01");
-		Effect effect = BonusPrefab<Effect>("Pickup");
+		Effect effect = BattleScene.Prefab<Effect>("Pickup");
 		GameObject dropper = new GameObject("Dropper");
 		AmmoBonus ammo = Bonus<AmmoBonus>("Ammo", effect);
 		ammo.itemType = ItemType.PrimaryWeapon;
@@ -354,7 +354,7 @@ public class BattleMoreTests : GameTest {
 		ItemBonus item = Bonus<ItemBonus>("Item", effect);
 		item.itemName = "Turret";
 		OilBonus oil = Bonus<OilBonus>("Oil", effect);
-		((RobotMountAmmo)ShopData.current.FindItem("MGun").use.robotMount).mountPrefab = BonusPrefab<Mount>("Shell");
+		((RobotMountAmmo)ShopData.current.FindItem("MGun").use.robotMount).mountPrefab = BattleScene.Prefab<Mount>("Shell");
 		battle.Start();
 		Robot robot = battle.robot;
 		MultiGun gun = (MultiGun)robot.weapon;
@@ -410,19 +410,10 @@ public class BattleMoreTests : GameTest {
 	/// A bonus prefab (asset) picked up within 1.6 with that effect.
 	/// </summary>
 	static T Bonus<T> (string name, Effect effect) where T : Bonus {
-		T bonus = BonusPrefab<T>(name);
+		T bonus = BattleScene.Prefab<T>(name);
 		bonus.range = 1.6f;
 		bonus.effect = effect;
 		return bonus;
-	}
-
-	static T BonusPrefab<T> (string name) where T : Component {
-		GameObject go = new GameObject(name);
-		go.active = false;
-		T component = go.AddComponent<T>();
-		Engine.RegisterPrefab(name, go);
-		go.active = true;
-		return component;
 	}
 
 	/// <summary>

@@ -154,6 +154,16 @@ public class BattleScene {
 		go.active = true;
 	}
 
+	/// <summary>
+	/// A prefab (asset) of that name with the component on it.
+	/// </summary>
+	public static T Prefab<T> (string name) where T : Component {
+		GameObject go = Prefab(name);
+		T component = go.AddComponent<T>();
+		Register(go);
+		return component;
+	}
+
 	static void Hittable (GameObject go) {
 		go.layer = 15;
 		go.AddComponent<SphereCollider>().radius = 1f;

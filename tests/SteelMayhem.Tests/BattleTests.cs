@@ -85,7 +85,7 @@ public class BattleTests : ShopTest {
 		BattleScene battle = BattleScene.Load("m01");
 		RobotMountMines mines = (RobotMountMines)ShopData.current.FindItem("Mines").use.robotMount;
 		mines.points = new Transform[] { new GameObject("Drop").transform };
-		mines.mountPrefab = Prefab<Mount>("Mine");
+		mines.mountPrefab = BattleScene.Prefab<Mount>("Mine");
 		battle.Start();
 		MultiGun gun = (MultiGun)battle.robot.weapon;
 		UnitControl control = battle.player.GetComponent<UnitControl>();
@@ -214,11 +214,11 @@ public class BattleTests : ShopTest {
 		Unit jeep = BattleScene.EnemyPrefab("Jeep", 120, 10);
 		TargetDrop drop = jeep.gameObject.AddComponent<TargetDrop>();
 		drop.target = jeep;
-		MoneyBonus cash = Prefab<MoneyBonus>("CashBonus");
+		MoneyBonus cash = BattleScene.Prefab<MoneyBonus>("CashBonus");
 		cash.range = 3;
-		cash.effect = Prefab<Effect>("Pickup");
+		cash.effect = BattleScene.Prefab<Effect>("Pickup");
 		drop.bonusDrops = new BonusDrop[] { new BonusDrop(cash, 1f, 0.5f) };
-		SpeedBuffBonus speed = Prefab<SpeedBuffBonus>("SpeedBonus");
+		SpeedBuffBonus speed = BattleScene.Prefab<SpeedBuffBonus>("SpeedBonus");
 		speed.range = 3;
 		speed.rate = 1.5f;
 		speed.forceLock = true;
@@ -359,17 +359,5 @@ public class BattleTests : ShopTest {
 		area.spawnPoints = new SpawnPoint[0];
 		area.position = position;
 		return area;
-	}
-
-	/// <summary>
-	/// A prefab (asset) with the component on it.
-	/// </summary>
-	static T Prefab<T> (string name) where T : Component {
-		GameObject go = new GameObject(name);
-		go.active = false;
-		T component = go.AddComponent<T>();
-		Engine.RegisterPrefab(name, go);
-		go.active = true;
-		return component;
 	}
 }
