@@ -32,6 +32,7 @@ public class MissionLoader : MonoBehaviour {
 	}
 	
 	private void OnComponentManagerLoaded(ElementLoader elementLoader, LoadingElement loadingElement) {
+		elementLoader.onComponentManagerLoaded -= OnComponentManagerLoaded;
 		LoadingElement componentManager = loadingElement.Instantiate(Vector3.zero, Quaternion.identity);
 		componentManager.onLoadedIntoScene += OnComponentManagerLoadedIntoScene;
 	}
@@ -42,6 +43,7 @@ public class MissionLoader : MonoBehaviour {
 	}
 	
 	private void OnObjectSpawnerLoaded(ElementLoader elementLoader, LoadingElement loadingElement) {
+		elementLoader.onObjectSpawnerLoaded -= OnObjectSpawnerLoaded;
 		LoadingElement objSpanwer = loadingElement.Instantiate(Vector3.zero, Quaternion.identity);
 		objSpanwer.onLoadedIntoScene += OnObjectSpawnerLoadedIntoScene;
 	}

@@ -264,8 +264,8 @@ public class BattleTests : ShopTest {
 		tutorial.states = new System.Collections.Generic.List<ScenarioTask> { move, shoot, complete };
 		tutorial.itemNames = new string[] { "Cannon" };
 		Make<TutorialLog>("TutorialLog").tutorialScenario = tutorial;
-		battle.Start();
-		Engine.Run(1f);
+		Engine.Run(2.1f);
+		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(Robot)));
 
 		Assert.Equal("Use the left stick to move.", battle.hud.scenarioStatusText.text);
 		Assert.Equal((int)TutorialScreen.Type.Move, hints.stateIndicator.state);

@@ -39,6 +39,24 @@ public class CampaignLoadTests : GameTest {
 	}
 
 	[Fact]
+	public void EveryMissionLoadedInOneRunLeavesOneCloneThatIsCurrent () {
+		Prefabs.Campaign();
+		ElementLoaderPrefab();
+		Engine.levelNames = Enum.GetNames(typeof(Scene));
+		Engine.sceneLoader = name => Make<MissionLoader>("MissionLoader");
+
+		foreach (string name in new string[] { "m02", "m04" }) {
+			Campaign.Find().GetMissionByName(name).Load();
+			Engine.Run(0.1f);
+			UnityEngine.Object[] clones = UnityEngine.Object.FindObjectsOfType(typeof(MissionInfo));
+			Assert.Single(clones);
+			Assert.Same(clones[0], MissionInfo.current);
+			Assert.Same(clones[0], Game.currentMission);
+			Assert.Equal(name, MissionInfo.current.name);
+		}
+	}
+
+	[Fact]
 	public void RestartReloadsTheCurrentMissionOrSaysThereIsNone () {
 		Prefabs.Campaign();
 		Engine.levelNames = Enum.GetNames(typeof(Scene));
