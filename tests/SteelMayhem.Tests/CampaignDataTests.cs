@@ -27,7 +27,7 @@ public class CampaignDataTests : GameTest, IDisposable {
 		string url = File("Version.json", "{\"campaign\":3,\"campaign_url\":\"http://localhost/c3.unity3d\",\"scenes\":2,\"scenes_url\":\"http://localhost/s2.unity3d\"}");
 		Campaign bundled = new GameObject("Campaign").AddComponent<Campaign>();
 		AssetBundle.Register("http://localhost/c3.unity3d", bundled.gameObject);
-		UIScreen screen = UpdaterScene(url, null);
+		UIScreen screen = UpdaterScene(url);
 
 		Engine.Step();
 		Assert.Equal("Waiting", screen.currentState);
@@ -45,7 +45,7 @@ public class CampaignDataTests : GameTest, IDisposable {
 
 	[Fact]
 	public void AFailedCheckUsesTheShippedFileOnlyUntilVersionsAreStoredAndAMissingBundleFails () {
-		UIScreen screen = UpdaterScene(Missing(), Data("Config/Version"));
+		UIScreen screen = UpdaterScene(Missing());
 		Until(() => screen.currentState == "Main");
 		Assert.Contains("Load data from local file [Version]", Log);
 		Assert.Equal("http://localhost/SteelMayhem/Campaign.unity3d", VersionControl.campaignURL);
@@ -149,24 +149,13 @@ public class CampaignDataTests : GameTest, IDisposable {
 	}
 
 	/// <summary>
-	/// Main's updater: Waiting first (its Start runs before the updater's), "Main", the check.
+	/// The start's Main, its version check pointed at url.
 	/// </summary>
-	static UIScreen UpdaterScene (string url, TextAsset textFile) {
+	static UIScreen UpdaterScene (string url) {
 		Scenes.Localization();
-		UIManager manager = Scenes.UI();
-		WaitingScreen waiting = Scenes.ScreenElement<WaitingScreen>("Waiting", manager);
-		waiting.infoText = Make<UIText>("Info", waiting.view);
-		UIScreen screen = Make<UIScreen>("UIScreen");
-		screen.states = new UIScreen.State[] {
-			new UIScreen.State("Main", Scenes.ScreenElement<UIScreenElement>("Main", manager)),
-			new UIScreen.State("Waiting", waiting)
-		};
-		CampaignUpdater updater = Make<CampaignUpdater>("CampaignUpdater");
-		updater.versionControl = updater.gameObject.AddComponent<VersionControl>();
-		updater.versionControl.url = url;
-		updater.versionControl.textFile = textFile;
-		updater.screen = screen;
-		return screen;
+		Scenes.MainMenu();
+		((VersionControl)UnityEngine.Object.FindObjectOfType(typeof(VersionControl))).url = url;
+		return UIScreen.current;
 	}
 
 	/// <summary>

@@ -18,6 +18,8 @@ public abstract class GameTest : IDisposable {
 
 	protected GameTest() {
 		Engine.Reset();
+		GooglePlayGames.PlayGamesPlatform.Reset();
+		Social.Active = null;
 		IAP.answerPaid = false;
 		ChartboostSDK.Chartboost.impressionVisible = false;
 		Console.SetOut(log);
@@ -74,6 +76,26 @@ public abstract class GameTest : IDisposable {
 		Engine.Step();
 		Engine.keys.Remove(key);
 		Engine.Step();
+	}
+
+	/// <summary>
+	/// The start as Host runs it (Scenes.Start; loader, if given, builds the levels instead), stepped
+	/// until Boot has loaded Main and its version check has shown "Main".
+	/// </summary>
+	protected static Main StartMain (Action<string> loader = null) {
+		Scenes.Start();
+		if (loader != null)
+			Engine.sceneLoader = loader;
+		Engine.Run(5.1f);
+		return MainShown();
+	}
+
+	/// <summary>
+	/// Frames until Main's version check has shown "Main".
+	/// </summary>
+	protected static Main MainShown () {
+		Until(() => UIScreen.current.currentState == "Main");
+		return UIScreenElement.Find<Main>();
 	}
 
 	/// <summary>

@@ -6,14 +6,9 @@ public class MenuBackTests : GameTest {
 
 	[Fact]
 	public void BackKeyWalksBackThroughScreensThenAsksToQuitAndYesQuits () {
-		UIManager manager = Scenes.UI();
-		QuitDialog dialog = Scenes.ScreenElement<QuitDialog>("QuitDialog", manager);
-		dialog.yesBtn = Scenes.Button("Yes", dialog, -50);
-		dialog.noBtn = Scenes.Button("No", dialog, 50);
-		UIScreen screen = MenuScenes.Screen(MenuScenes.Plain("Main", manager), MenuScenes.Plain("Settings", manager), dialog);
-		Make<ScreenBackButton>("BackButton").exitState = "Main";
-		screen.Show("Settings");
-		Engine.Step();
+		Click(StartMain().settingsButton);
+		UIScreen screen = UIScreen.current;
+		QuitDialog dialog = UIScreenElement.Find<QuitDialog>();
 
 		Chartboost.impressionVisible = true;
 		Press(KeyCode.Escape);
@@ -35,7 +30,7 @@ public class MenuBackTests : GameTest {
 	[Fact]
 	public void PauseKeyTogglesThePauseScreenAndGameTimeAndMenuLeavesUnpaused () {
 		MenuScenes.Levels(null);
-		MenuScenes.Sound();
+		Scenes.Sound();
 		UIManager manager = Scenes.UI();
 		Pause pause = Scenes.ScreenElement<Pause>("Pause", manager);
 		pause.soundSettings = pause.gameObject.AddComponent<UISoundSettings>();

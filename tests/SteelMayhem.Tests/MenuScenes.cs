@@ -14,23 +14,6 @@ static class MenuScenes {
 		Engine.sceneLoader = loader;
 	}
 
-	public static SoundManager Sound () {
-		return new GameObject("SoundManager") { tag = "SoundManager" }.AddComponent<SoundManager>();
-	}
-
-	/// <summary>
-	/// The tagged AchievementsController, without achievements, reporting to the Play Games adapter;
-	/// the adapter is not started, so no sign-in outlives the test (the platform is static).
-	/// </summary>
-	public static void Achievements () {
-		GameObject go = new GameObject("AchievementsController") { tag = "AchievementsController" };
-		AchievementsController controller = go.AddComponent<AchievementsController>();
-		controller.achievements = new Achievement[0];
-		controller.leaderboards = new Leaderboard[0];
-		controller.listener = go.AddComponent<GameCenterAdapter>();
-		controller.listener.enabled = false;
-	}
-
 	/// <summary>
 	/// A UIScreen with one state per element, named as the element; the first is shown.
 	/// </summary>
@@ -43,16 +26,5 @@ static class MenuScenes {
 
 	public static UIScreenElement Plain (string name, UIManager manager) {
 		return Scenes.ScreenElement<UIScreenElement>(name, manager);
-	}
-
-	/// <summary>
-	/// A 40x40 control y pixels above its parent's centre.
-	/// </summary>
-	public static T Control<T> (string name, Component parent, float y) where T : UILayer {
-		T control = new GameObject(name).AddComponent<T>();
-		control.transform.parent = parent.transform;
-		control.transform.localPosition = new Vector3(0, y, 0);
-		control.size = new Vector2(40, 40);
-		return control;
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -7,37 +6,21 @@ public class MenuSettingsTests : GameTest {
 	int loads;
 
 	/// <summary>
-	/// The boot singletons, then Main showing the settings screen; every load of Main rebuilds it.
+	/// The start to Main, whose loads are counted and which also holds a sound and a music source,
+	/// then the settings screen.
 	/// </summary>
 	MainSettings Boot () {
-		MenuScenes.Levels(name => { loads++; Settings(); });
-		Scenes.Localization();
-		MenuScenes.Sound();
-		Application.LoadLevel((int)Scene.Main);
-		Engine.Step();
-		Engine.Step();
+		Click(StartMain(Load).settingsButton);
 		return UIScreenElement.Find<MainSettings>();
 	}
 
-	static void Settings () {
-		UIManager manager = Scenes.UI();
-		MainSettings settings = Scenes.ScreenElement<MainSettings>("Settings", manager);
-		settings.backButton = Scenes.Button("Back", settings, -150);
-		settings.resetButton = Scenes.Button("Reset", settings, -100);
-		UISoundSettings sound = settings.soundSettings = settings.gameObject.AddComponent<UISoundSettings>();
-		sound.soundsCheckBox = MenuScenes.Control<UICheckBox>("SoundsBox", settings.view, -50);
-		sound.musicCheckBox = MenuScenes.Control<UICheckBox>("MusicBox", settings.view, 0);
-		UILayer languages = settings.localizationLayer = MenuScenes.Control<UILayer>("Languages", settings.view, 100);
-		languages.size = new Vector2(200, 100);
-		settings.languageToggleSet = languages.gameObject.AddComponent<UIToggleSet>();
-		settings.languageToggleSet.tabs = new List<UIToggle> {
-			MenuScenes.Control<UIToggle>("English", languages, -25), MenuScenes.Control<UIToggle>("Russian", languages, 25) };
-		SettingsReset reset = Scenes.ScreenElement<SettingsReset>("SettingsReset", manager);
-		reset.okButton = Scenes.Button("Ok", reset, 0);
-		reset.cancelButton = Scenes.Button("Cancel", reset, 50);
+	void Load (string name) {
+		Scenes.Load(name);
+		if (name != "Main")
+			return;
+		loads++;
 		Source("Sfx").gameObject.AddComponent<SoundConfig>();
 		Source("Music").gameObject.AddComponent<MusicConfig>();
-		MenuScenes.Screen(settings, MenuScenes.Plain("Main", manager), reset, MenuScenes.Plain("Loading", manager));
 	}
 
 	static AudioSource Source (string name) {
@@ -67,6 +50,7 @@ public class MenuSettingsTests : GameTest {
 		Assert.Equal(1, PlayerPrefs.GetInt("Language"));
 		Assert.Equal(2, loads);
 		Assert.Equal("Версия", LocalizationManager.GetCommonDataByKey("app_version").title);
+		Click(MainShown().settingsButton);
 		settings = UIScreenElement.Find<MainSettings>();
 		Assert.False(settings.soundSettings.soundsCheckBox.isChecked);
 		Assert.True(Audio("Sfx").mute);
@@ -75,9 +59,6 @@ public class MenuSettingsTests : GameTest {
 
 	[Fact]
 	public void SettingsResetWipesProgressResetsAchievementsAndGoesBackToTheFirstLanguage () {
-		Prefabs.PlayerInfo();
-		Prefabs.ShopData();
-		MenuScenes.Achievements();
 		PlayerPrefs.SetInt("Language", 1);
 		PlayerPrefs.SetInt("m00.complete", 1);
 		MainSettings settings = Boot();
@@ -105,7 +86,7 @@ public class MenuSettingsTests : GameTest {
 			battle.enabledLevels = new string[] { "Menu" };
 			battle.inverse = true;
 		});
-		SoundManager sound = MenuScenes.Sound();
+		SoundManager sound = Scenes.Sound();
 		Application.LoadLevel((int)Scene.Menu);
 		Engine.Step();
 		Engine.Step();

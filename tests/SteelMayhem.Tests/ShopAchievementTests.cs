@@ -1,7 +1,6 @@
 using System;
 using GooglePlayGames;
 using UnityEngine;
-using UnityEngine.SocialPlatforms.GameCenter;
 using Xunit;
 
 public class ShopAchievementTests : ShopTest {
@@ -11,14 +10,11 @@ public class ShopAchievementTests : ShopTest {
 	/// <summary>
 	/// The AchievementsController as _Boot holds it, with the GameCenterAdapter as listener (not yet
 	/// started: no sign-in), the money and frags leaderboards, and one achievement of each kind
-	/// that reports outside a battle's finish; Social starts on a signed-out local platform.
+	/// that reports outside a battle's finish.
 	/// </summary>
 	AchievementsController Controller () {
 		ClearStaticEvent(typeof(Scenario), "onLoaded");
 		ClearStaticEvent(typeof(ArmoryUpgradeScreen), "onItemUpgraded");
-		Social.Active = new GameCenterPlatform();
-		PlayGamesPlatform.Instance.achievementProgress.Clear();
-		PlayGamesPlatform.Instance.leaderboardScores.Clear();
 		Prefabs.PlayerInfo();
 		Prefabs.ShopData();
 		AchievementsController controller = Make<AchievementsController>("AchievementsController");

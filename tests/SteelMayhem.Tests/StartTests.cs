@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -6,11 +5,9 @@ public class StartTests : GameTest {
 
 	[Fact]
 	public void BootStartsAnalyticsAndLoadsMainAfterFiveSecondsWhichLogsTheVersion () {
-		Engine.levelNames = Enum.GetNames(typeof(Scene));
-		Engine.sceneLoader = Scenes.Load;
 		FlurryAndroid.sessionStarted = false;
 
-		Application.LoadLevel((int)Scene._Boot);
+		Scenes.Start();
 		Engine.Run(4.9f);
 		Assert.True(FlurryAndroid.sessionStarted);
 		Assert.Equal("_Boot", Application.loadedLevelName);
@@ -18,6 +15,23 @@ public class StartTests : GameTest {
 		Engine.Run(0.2f);
 		Assert.Equal("Main", Application.loadedLevelName);
 		Assert.Contains("Version:1.00", Log);
+	}
+
+	[Fact]
+	public void TheStartsMainOpensTheAchievementsAndTheSettingsWhoseSoundBoxPersistsAndBackAsksToQuit () {
+		Main main = StartMain();
+		Assert.Contains("Campaign update failed", Log);
+
+		Click(main.gcButton);
+		Assert.Contains("Play Games: achievements UI", Log);
+		Click(main.settingsButton);
+		Assert.Equal("Settings", UIScreen.current.currentState);
+		Click(UIScreenElement.Find<MainSettings>().soundSettings.soundsCheckBox);
+		Assert.Equal(0, PlayerPrefs.GetInt("SOUNDS_KEY"));
+		Press(KeyCode.Escape);
+		Press(KeyCode.Escape);
+		Assert.Equal("QuitDialog", UIScreen.current.currentState);
+		Assert.DoesNotContain("Exception", Errors);
 	}
 
 	[Fact]

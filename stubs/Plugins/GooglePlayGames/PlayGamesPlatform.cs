@@ -47,6 +47,13 @@ namespace GooglePlayGames {
 		}
 
 		/// <summary>
+		/// For tests: drops the platform with its sign-in and what it kept; the next use makes a new one.
+		/// </summary>
+		public static void Reset() {
+			instance = null;
+		}
+
+		/// <summary>
 		/// Makes the platform Social.Active and returns it.
 		/// </summary>
 		public static PlayGamesPlatform Activate() {
