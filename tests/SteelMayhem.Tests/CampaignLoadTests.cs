@@ -42,8 +42,7 @@ public class CampaignLoadTests : GameTest {
 	public void EveryMissionLoadedInOneRunLeavesOneCloneThatIsCurrent () {
 		Prefabs.Campaign();
 		ElementLoaderPrefab();
-		Engine.levelNames = Enum.GetNames(typeof(Scene));
-		Engine.sceneLoader = name => Make<MissionLoader>("MissionLoader");
+		MenuScenes.Levels(name => Make<MissionLoader>("MissionLoader"));
 
 		foreach (string name in new string[] { "m02", "m04" }) {
 			Campaign.Find().GetMissionByName(name).Load();
