@@ -103,12 +103,13 @@ public class AmmoController : PlayerListener
         // Only normal ammo is refilled at spawn; other ammo kinds keep their count.
         if (ammo != null) ammo.Refill();
 
-        // Each call adds another handler, so a respawn subscribes again without removing the old
-        // one.
+        // Removed first, so a respawn keeps a single handler.
+        this.primaryItem.ammo.onCountChanged -= OnPrimaryAmmoCountChanged;
         this.primaryItem.ammo.onCountChanged += OnPrimaryAmmoCountChanged;
 
         this.hud.ammoBar.SetPrimaryItem(this.primaryItem);
         this.hud.ammoBarPrimary.Init(this.primaryItem);
+        this.hud.ammoBarPrimary.onButtonClicked -= OnPrimaryCashShopButtonClicked;
         this.hud.ammoBarPrimary.onButtonClicked += OnPrimaryCashShopButtonClicked;
     }
 
@@ -128,15 +129,19 @@ public class AmmoController : PlayerListener
 
             if (ammoNormal != null) ammoNormal.Refill();
 
+            this.specialItem.ammo.onCountChanged -= OnSpecialAmmoCountChanged;
             this.specialItem.ammo.onCountChanged += OnSpecialAmmoCountChanged;
+            this.hud.ammoBar.specialItemButton.onClicked -= OnSpecialItemButtonClicked;
             this.hud.ammoBar.specialItemButton.onClicked += OnSpecialItemButtonClicked;
         }
 
         this.hud.ammoBar.SetSpecialItem(this.specialItem);
         this.hud.ammoBarSpecial.Init(this.specialItem);
+        this.hud.ammoBarSpecial.onButtonClicked -= OnSpecialCashShopButtonClicked;
         this.hud.ammoBarSpecial.onButtonClicked += OnSpecialCashShopButtonClicked;
 
-        // The special weapon starts on cooldown, counting from whatever timer holds now.
+        // The special weapon starts on a full cooldown.
+        this.timer = 0;
         this.ready = false;
     }
 

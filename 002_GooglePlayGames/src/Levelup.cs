@@ -29,11 +29,11 @@ public class Levelup : UIScreenElement
 	{
 		levelText.text = level.ToString();
 		rewardView.price = reward;
+		newItemUnlocked = item != null;
 		if (item != null)
 		{
 			itemView.icon = item.preview.icon;
 			itemView.title = item.title;
-			newItemUnlocked = true;
 		}
 	}
 	

@@ -22,6 +22,7 @@ public class PlayerScore : PlayerListener
     private int cash;
 
     private bool status;
+    private bool completed;
 
     private MissionInfo currentMission;
 
@@ -75,6 +76,7 @@ public class PlayerScore : PlayerListener
         this.playerInfo = PlayerInfo.current;
 
         this.fragsController = FragsController.Find();
+        this.fragsController.onAddedFragBonus -= this.OnAddedFragBonus;
         this.fragsController.onAddedFragBonus += this.OnAddedFragBonus;
 
         this.currentMission = MissionInfo.current;
@@ -95,7 +97,8 @@ public class PlayerScore : PlayerListener
 
     private void OnScenarioFinished(Scenario scenario, bool flag)
     {
-        if (flag)
+        // A win after the mission has already ended (the unit died) is not counted.
+        if (flag && !this.completed)
         {
             Metrics.MissionComplete(this.currentMission.name, this.playerInfo.level.value, scenario.timer.current, this.playerInfo.playerType);
 
@@ -122,12 +125,14 @@ public class PlayerScore : PlayerListener
     }
 
     /// <summary>
-    /// Both a scenario finish and player death call this, so End can be scheduled twice and the
-    /// last call sets status.
+    /// Both a scenario finish and player death call this; the first call sets status and schedules
+    /// End, later calls are ignored.
     /// </summary>
     private void Complete(bool flag)
     {
         Debug.Log("complete " + flag);
+        if (this.completed) return;
+        this.completed = true;
         this.status = flag;
 
         // Without a mission no end screen or rewards are scheduled.

@@ -39,9 +39,9 @@ public class Scenario : MonoBehaviour {
 
 		StartScreen startScreen = UIScreenElement.Find<StartScreen>();
 		startScreen.Show();
-		// The timer only exists after the start screen animation ends, so finishing before then
-		// finds timer null.
-		startScreen.anim.onFinished += a => { timer = Timer.Create(float.MaxValue); };
+		// The timer only starts after the start screen animation ends, unless the scenario has
+		// finished before then.
+		startScreen.anim.onFinished += a => { if (timer == null) timer = Timer.Create(float.MaxValue); };
 
 		Debug.Log("StartScenario");
 		if (onStarted != null) onStarted(this);
@@ -50,7 +50,9 @@ public class Scenario : MonoBehaviour {
 
 	public void FinishScenario(bool complete) {
 
-		// Pausing rather than destroying keeps the elapsed time readable by finish listeners.
+		// Pausing rather than destroying keeps the elapsed time readable by finish listeners; a
+		// finish before the start screen has ended reads a time of 0.
+		if (timer == null) timer = Timer.Create();
 		timer.Pause(true);
 		Debug.Log("FinishScenario");
 

@@ -9,7 +9,13 @@ public class StartScreen : UIScreenElement
 	{
 		Game.pause = true;
 		anim.Play();
-		anim.onFinished += (a) => { screen.Show("Game"); };
+		anim.onFinished -= OnAnimFinished;
+		anim.onFinished += OnAnimFinished;
+	}
+	
+	void OnAnimFinished(UIAnimation a)
+	{
+		screen.Show("Game");
 	}
 	
 	public override void ViewDidDisappear()

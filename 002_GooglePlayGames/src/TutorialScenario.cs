@@ -97,8 +97,8 @@ public class TutorialScenario : MonoBehaviour {
             currentState.Init();
 
         } else {
-            // An empty step list finishes the scenario at once.
-            scenario.FinishScenario(true);
+            // An empty step list finishes the scenario, if there is one, at once.
+            if (scenario != null) scenario.FinishScenario(true);
         }
 
     }

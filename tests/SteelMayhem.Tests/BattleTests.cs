@@ -148,6 +148,7 @@ public class BattleTests : ShopTest {
 		battle.Start();
 
 		battle.scenario.FinishScenario(true);
+		battle.robot.Die();
 		Engine.Run(3.1f);
 
 		Assert.True(battle.mission.complete);
@@ -165,6 +166,63 @@ public class BattleTests : ShopTest {
 		Click(battle.statistics.okButton);
 		Assert.Equal("Loading", battle.screen.currentState);
 		Assert.Contains("Load scene Menu", Log);
+		Assert.Equal("", Errors);
+	}
+
+	[Fact]
+	public void AFinishDuringTheStartScreenIsHeardWithATimeOfZero () {
+		BattleScene battle = BattleScene.Load("m01");
+		Engine.Step();
+		battle.scenario.StartScenario(Vector3.zero);
+
+		battle.scenario.FinishScenario(false);
+		Engine.Run(4.2f);
+
+		Assert.Equal("Statistics", battle.screen.currentState);
+		Assert.Equal(0f, battle.scenario.timer.current);
+		Assert.Equal("", Errors);
+	}
+
+	[Fact]
+	public void ALevelupWithoutAnUnlockHidesTheItemOfAnEarlierOne () {
+		BattleScene battle = BattleScene.Load("m01");
+		battle.Start();
+		Money reward = new Money(Money.Type.Cash, 300);
+		battle.levelup.Setup(2, reward, ShopData.current.FindItem("Cannon"));
+		battle.screen.Show("Levelup");
+		Assert.True(battle.levelup.itemView.show);
+		battle.screen.Show("Game");
+
+		battle.levelup.Setup(3, reward, null);
+		battle.screen.Show("Levelup");
+
+		Assert.False(battle.levelup.itemView.show);
+		Assert.False(battle.levelup.rewardText.show);
+	}
+
+	[Fact]
+	public void ARespawnedRobotCoolsDownAgainFiresItsSpecialOnceAndCountsAKillOnce () {
+		PlayerPrefs.SetString("SpecialWeapon", "Mines");
+		BattleScene battle = BattleScene.Load("m01");
+		RobotMountMines mines = (RobotMountMines)ShopData.current.FindItem("Mines").use.robotMount;
+		mines.points = new Transform[] { new GameObject("Drop").transform };
+		mines.mountPrefab = BattleScene.Prefab<Mount>("Mine");
+		battle.Start();
+		Engine.Run(1.1f);
+
+		battle.heroSpawner.SpawnHero(new Vector3(5, 0, 0), Quaternion.identity);
+		Engine.Step();
+
+		Assert.InRange(battle.hud.ammoBar.specialWeaponProgress.progress, 0.9f, 1f);
+		Engine.Run(1.1f);
+		Click(battle.hud.ammoBar.specialItemButton);
+		Assert.Equal(2, PlayerPrefs.GetInt("Mines.ammo"));
+		Unit jeep = BattleScene.EnemyPrefab("Jeep", 120, 10).Instantiate(new Vector3(0, 0, -8), Quaternion.identity);
+		Engine.Step();
+		jeep.Hit(new Damage(120));
+		battle.scenario.FinishScenario(true);
+		Engine.Run(3.1f);
+		Assert.Equal(1, battle.fragsLeaderboard.score);
 		Assert.Equal("", Errors);
 	}
 
@@ -302,7 +360,9 @@ public class BattleTests : ShopTest {
 		Assert.Null(battle.player.unit);
 		Assert.Equal("None", battle.screen.currentState);
 		Assert.Contains("Flurry: PlayerKilled", Log);
+		battle.scenario.FinishScenario(true);
 		Engine.Run(3.1f);
+		Assert.DoesNotContain("Flurry: MissionComplete", Log);
 		Assert.Equal("Statistics", battle.screen.currentState);
 		Assert.Equal(LocalizationManager.GetCommonDataByKey("mission_failed_text").title, battle.statistics.titleRText.text);
 		Assert.False(battle.mission.complete);
