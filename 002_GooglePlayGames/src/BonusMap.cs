@@ -104,7 +104,7 @@ public class BonusMap : MonoBehaviour {
 	
 	public bool IsOpened(int x, int y)
 	{
-		if(x >= 0 && y >= 0)
+		if(x >= 0 && y >= 0 && x < rows && y < cols)
 		{
 			int i = x * cols + y;
 			return i < cacheMap.Length ? cacheMap[i] : false;		
@@ -115,7 +115,7 @@ public class BonusMap : MonoBehaviour {
 	public bool IsOpened(Vector3 point)
 	{
 		Vector2 offset = new Vector2(size * (rows / 2), size * (cols / 2));
-		return IsOpened(Utils.RoundToInt(point.x + offset.x), Utils.RoundToInt(point.z + offset.y));
+		return IsOpened(Utils.RoundToInt((point.x + offset.x) / size), Utils.RoundToInt((point.z + offset.y) / size));
 	}
 	
 	public Vector3 GetRandomPoint(Vector3 location, float radius)
@@ -123,14 +123,14 @@ public class BonusMap : MonoBehaviour {
 		Vector2 area = GetCoords(location);
 		int range = (int) (radius / size);
 		List<Vector3> result = new List<Vector3>();
-		int count = range * 2;
+		int count = range * 2 + 1;
 		for(int i = 0; i < count; i++)
 		{
 			for(int j = 0; j < count; j++)
 			{
 				int x = (int) area.x + i - range;
 				int z = (int) area.y + j - range;
-				if(area.x != x && area.y != z && IsOpened(x, z))
+				if((area.x != x || area.y != z) && IsOpened(x, z))
 				{
 					result.Add(GetPoint(x, z));
 				}

@@ -7,11 +7,11 @@ public class LerpCheck : MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		float startTime = Time.timeSinceLevelLoad;
+		float startTime = Time.realtimeSinceStartup;
 		for(int i = 0; i < count; i++)
 		{
 		}
-		float totalTime = Time.timeSinceLevelLoad - startTime;
+		float totalTime = Time.realtimeSinceStartup - startTime;
 		
 		log.text = totalTime.ToString();
 	}

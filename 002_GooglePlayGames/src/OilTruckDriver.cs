@@ -77,7 +77,7 @@ public class OilTruckDriver : BotBehaviourDelegate
     {
         Vector3 point = Vector3.zero;
         // Each phase clears the other phase's cache, so the next trip draws a fresh random offset.
-        if (truck.refuled || fraction.enemy.points <= 0) {
+        if (truck.refuled || (strategy != null && fraction.enemy.points <= 0)) {
             refuelPointCache = Vector3.zero;
             point = strategy != null ? escapePoint : unit.position;
         } else {

@@ -48,6 +48,7 @@ public class PointerMark : AObject
 			arrow.Remove();
 			// Clears the parent so a pooled arrow keeps no link to the old targeter once reused.
 			arrow.parent = null;
+			arrow = null;
 		}
 		if (view != null)
 		{
@@ -58,8 +59,12 @@ public class PointerMark : AObject
 	
 	public void Setup(Transform targeter)
 	{
-		// Each call takes a new arrow from arrowPrefab; a second call without a disable in between
-		// leaves the earlier arrow unreleased.
+		// Each call takes a new arrow from arrowPrefab and hands the earlier one back to the pool.
+		if (arrow != null)
+		{
+			arrow.Remove();
+			arrow.parent = null;
+		}
 		arrow = arrowPrefab.Instantiate(targeter.position, Quaternion.identity);
 		arrow.parent = targeter;
 		

@@ -11,9 +11,13 @@ public class RotateObject : AObject
 
 	private float lastTime;
 
+	private void OnEnable()
+	{
+		this.lastTime = Time.realtimeSinceStartup;
+	}
+
 	private void Update()
 	{
-		// lastTime starts at 0, so the first frame rotates by the whole time since startup.
 		base.goTransform.RotateAroundLocal(this.axis, this.speed * (Time.realtimeSinceStartup - this.lastTime));
 		this.lastTime = Time.realtimeSinceStartup;
 	}

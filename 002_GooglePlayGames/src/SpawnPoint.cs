@@ -32,9 +32,7 @@ public class SpawnPoint : SpawnArea
 		get
 		{
 			if(points == null) points = GetPoints();
-			// The factor Length - 1 means the last grid point is essentially never chosen; with 2
-			// points, index 0 is almost always returned.
-			return points.Length > 0 ? points[(int)(Random.value *(points.Length - 1))] : position;
+			return points.Length > 0 ? points[Random.Range(0, points.Length)] : position;
 		}
 	}
 

@@ -7,6 +7,7 @@ public class SpeedUp : PowerUp
 {
     private RallyPointMovement movement;
     private float defaultSpeedValue;
+    private float defaultMinSpeedValue;
 
     public float speedUpRate = 1.0f;
 
@@ -24,8 +25,8 @@ public class SpeedUp : PowerUp
 
         if (this.movement != null)
         {
-            // Only the max speed is saved, so Release sets both min and max to the old max.
             this.defaultSpeedValue = this.movement.movementSpeed.max;
+            this.defaultMinSpeedValue = this.movement.movementSpeed.min;
             // Example: rate 1.5 turns a range of 2 to 4 into 3 to 6.
             this.movement.movementSpeed.min *= this.speedUpRate;
             this.movement.movementSpeed.max *= this.speedUpRate;
@@ -38,7 +39,7 @@ public class SpeedUp : PowerUp
 
         if (this.movement != null)
         {
-            this.movement.movementSpeed.min = this.defaultSpeedValue;
+            this.movement.movementSpeed.min = this.defaultMinSpeedValue;
             this.movement.movementSpeed.max = this.defaultSpeedValue;
         }
     }

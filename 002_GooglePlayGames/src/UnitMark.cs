@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds a border mark for this unit while it is enabled and removes it when the unit is removed.
+/// Adds a border mark for this unit while it is enabled and removes it when it is disabled or the unit
+/// is removed.
 /// </summary>
 [RequireComponent(typeof(Unit))]
 public class UnitMark : MonoBehaviour
@@ -51,10 +52,16 @@ public class UnitMark : MonoBehaviour
 
     private void OnEnable()
     {
-        // Each enable subscribes again, so repeated enables can add the mark more than once.
         this.target.onRemoved += this.OnUnitRemoved;
 
         this.Register();
+    }
+
+    private void OnDisable()
+    {
+        this.target.onRemoved -= this.OnUnitRemoved;
+
+        this.Unregister();
     }
 
     private void OnUnitRemoved(Target target)

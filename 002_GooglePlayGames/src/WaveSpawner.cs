@@ -62,6 +62,7 @@ public class WaveSpawner : UnitSpawner
 		{
 			if(data.limit > currentLimit)
 			{
+				float elapsed = timer;
 				timer = 0;
 				Unit unit = data.GetUnit();
 				
@@ -76,7 +77,7 @@ public class WaveSpawner : UnitSpawner
 					order.onOrderCompleted += OnOrderCompleted;
 					orderCount++;
 				}
-				else if(data.UpdateTimer(Time.deltaTime) || currentLimit == 0)
+				else if(data.UpdateTimer(elapsed) || currentLimit == 0)
 				{
 					// next wave
 					if(data.NextWave())

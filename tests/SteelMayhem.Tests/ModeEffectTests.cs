@@ -66,6 +66,20 @@ public class ModeEffectTests : ModeTest {
 	}
 
 	[Fact]
+	public void APointerMarkKeepsOneArrowOnTheRespawnedRobot () {
+		BattleScene battle = BattleScene.Load("m04");
+		OilTower tower = OilTower(battle, new Vector3(0, 0, 20));
+		battle.Start();
+		tower.pointerMark.enabled = true;
+		Kill(battle.robot);
+		battle.player.SpawnHero(battle.heroSpawner, Vector3.zero, Quaternion.identity);
+		Engine.Step();
+
+		Assert.Single(Object.FindObjectsOfType(typeof(PointerArrow)));
+		Assert.Equal(battle.robot.transform, tower.pointerMark.arrow.parent);
+	}
+
+	[Fact]
 	public void MessagesRiseAndFadeAndEffectsAndMessagesComeBackFromThePool () {
 		Make<SceneResources>("SceneResources");
 		GameMessage prefab = Make<GameMessage>("GameMessage");

@@ -223,6 +223,68 @@ public class ModeTests : ModeTest {
 	}
 
 	[Fact]
+	public void AnOilTruckWithoutAStrategyStaysWhereItIs () {
+		Truck truck = Vehicle<Truck>("OilTruck");
+		OilTruckDriver driver = truck.gameObject.AddComponent<OilTruckDriver>();
+		driver.unit = truck;
+		truck.position = new Vector3(3, 0, 4);
+
+		Assert.Equal(new Vector3(3, 0, 4), driver.GetDestinationPoint());
+	}
+
+	[Fact]
+	public void AWaveWhoseUnitsLiveEndsWhenItsTimeIsUp () {
+		BattleScene.Load("m01");
+		Unit jeep = BattleScene.EnemyPrefab("Jeep", 50, 0);
+		jeep.price = 100;
+		GameObject pod = new GameObject("Pod");
+		pod.active = false;
+		pod.AddComponent<Animation>().clip = new AnimationClip("Land", 1f);
+		UnitContainer container = pod.AddComponent<UnitContainer>();
+		container.animations = new Animation[0];
+		container.meshRenderer = pod.AddComponent<MeshRenderer>();
+		container.landedEffect = Effect("Landed");
+		Engine.RegisterPrefab("Pod", pod);
+		WaveSpawner waves = Make<WaveSpawner>("Waves");
+		waves.spawner = Make<Spawner>("Spawner");
+		waves.spawner.order = container;
+		waves.spawnAreaPoint = Area(Vector3.zero);
+		WavesData data = Make<WavesData>("Data");
+		data.spawnDelay = new Interval(0.5f, 0.5f);
+		data.waves = new WavesData.Wave[] { new WavesData.Wave() };
+		data.waves[0].units = new Unit[] { jeep };
+		data.waves[0].time = 2;
+		waves.SetData(data);
+		int spawned = 0;
+		bool finished = false;
+		waves.onUnitSpawned += unit => spawned++;
+		waves.onWavesFinished += sender => finished = true;
+
+		Engine.Run(2f);
+		Assert.Equal(1, spawned);
+		Assert.False(finished);
+		Engine.Run(1f);
+		Assert.True(finished);
+		Assert.Equal("", Errors);
+	}
+
+	[Fact]
+	public void ASpeedUpRestoresTheSpeedRangeWhenItEnds () {
+		BattleScene.Load("m01");
+		Unit jeep = BattleScene.EnemyPrefab("Jeep", 50, 0).Instantiate(Vector3.zero, Quaternion.identity);
+		RallyPointMovement movement = (RallyPointMovement)jeep.movement;
+		SpeedUp speedUp = Make<SpeedUp>("SpeedUp");
+		speedUp.speedUpRate = 2;
+		speedUp.time = 1;
+
+		speedUp.Apply(jeep);
+		Assert.Equal(1f, movement.movementSpeed.min);
+		Engine.Run(1.1f);
+		Assert.Equal(0.5f, movement.movementSpeed.min);
+		Assert.Equal(1f, movement.movementSpeed.max);
+	}
+
+	[Fact]
 	public void Scenario2FeedsTheEventsTheirJsonAndItsDelegateLogsEveryTwentyTicksUntilItFinishes () {
 		BattleScene battle = BattleScene.Load("m01");
 		battle.enemySpawner.units = new Unit[] { BattleScene.EnemyPrefab("Jeep", 50, 0), BattleScene.EnemyPrefab("Tank", 50, 0) };
