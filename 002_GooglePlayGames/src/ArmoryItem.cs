@@ -59,14 +59,15 @@ public class ArmoryItem : UIScreenElement
         // Upgrade levels are 0-based, so level 0 is shown as "1".
         levelText.text = string.Format("{0}: {1}", LocalizationManager.GetCommonDataByKey("level_text").title, item.upgrades.level + 1);
 
-        int selectedValue = item.preview.GetValue();
-        leftText.text = string.Format("{0}: {1}", LocalizationManager.GetCommonDataByKey(item.preview.info).title, selectedValue);
+        // An item without a preview has no stat: its line is left empty and no difference is shown.
+        int selectedValue = item.preview != null ? item.preview.GetValue() : 0;
+        leftText.text = item.preview != null ? string.Format("{0}: {1}", LocalizationManager.GetCommonDataByKey(item.preview.info).title, selectedValue) : string.Empty;
 
-        int equippedValue = equipped.preview.GetValue();
+        int equippedValue = equipped.preview != null ? equipped.preview.GetValue() : 0;
         // Example: selected 40 and equipped 25 shows "(+15)" in green; selected 10 shows "(-15)"
         // in red.
         int diff = selectedValue - equippedValue;
-        if (diff == 0)
+        if (diff == 0 || item.preview == null)
         {
             rightText.show = false;
         }

@@ -80,8 +80,8 @@ public class ArmoryItemBarController : MonoBehaviour
         // Example: 9 items over 4 tabs gives 3 pages.
         pages = Mathf.CeilToInt((float)items.Count / bar.tabs.Count);
 
-        // If the target item is not in this category, IndexOf returns -1.
-        selectedItemIndex = targetItem != null ? items.IndexOf(targetItem) : 0;
+        // If the target item is not in this category, the first item is selected.
+        selectedItemIndex = targetItem != null ? Math.Max(items.IndexOf(targetItem), 0) : 0;
         currentPage = Mathf.FloorToInt((float)selectedItemIndex / bar.tabs.Count);
 
         dotsBar.Setup(pages);

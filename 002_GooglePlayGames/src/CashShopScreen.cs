@@ -49,11 +49,13 @@ public class CashShopScreen : UIScreenElement
 
 	private DiscountManager discountManager;
 
+	private Discount shownDiscount;
+
 	private Money.Type moneyType;
 
 	private void Start()
 	{
-		// Static access for Show; cleared in OnDisable.
+		// Static access for Show; cleared in OnDisable and set again in OnEnable.
 		CashShopScreen.instance = this;
 		this.bank = new Prime31Bank();
 		UnityEngine.Debug.Log("Bank loaded");
@@ -181,8 +183,10 @@ public class CashShopScreen : UIScreenElement
 		PlayerInfo playerInfo = PlayerInfo.current;
 		if (playerInfo != null)
 		{
-			// The credited amount comes from the active discount's table for this action name.
-			Money priceWithDiscount = this.discountManager.GetCurrentDiscount().GetPriceWithDiscount(action.name);
+			// The credited amount comes from the active discount's table for this action name; if
+			// none is active any more, from the table the buttons were priced with.
+			Discount discount = this.discountManager.GetCurrentDiscount() ?? this.shownDiscount;
+			Money priceWithDiscount = discount.GetPriceWithDiscount(action.name);
 			playerInfo.Income(priceWithDiscount, operation);
 			playerInfo.playerType = 1;
 		}
@@ -236,10 +240,13 @@ public class CashShopScreen : UIScreenElement
 	private void UpdateItems(Dictionary<string, BankProduct> products)
 	{
 		Discount currentDiscount = this.discountManager.GetCurrentDiscount();
-		for (int i = 0; i < this.shopElements.Count; i++)
+		if (currentDiscount != null)
 		{
-			// Buttons and actions are paired by index; there must be at least as many actions as
-			// buttons.
+			this.shownDiscount = currentDiscount;
+		}
+		for (int i = 0; i < this.shopElements.Count && i < this.actions.Count; i++)
+		{
+			// Buttons and actions are paired by index; buttons past the last action stay hidden.
 			IAPItemAction action = this.actions[i];
 			if (products.ContainsKey(action.productID))
 			{
@@ -275,6 +282,11 @@ public class CashShopScreen : UIScreenElement
 		this.moneyChangeButton.disable = !playerInfo.CanPurchase(this.goldChange);
 		this.cashCountText.text = playerInfo.cash.count.ToString();
 		this.goldCountText.text = playerInfo.gold.count.ToString();
+	}
+
+	private void OnEnable()
+	{
+		CashShopScreen.instance = this;
 	}
 
 	private void OnDisable()

@@ -8,6 +8,11 @@ public class ItemUpgradeAchievement : Achievement
   {
     ArmoryUpgradeScreen.onItemUpgraded += OnItemUpgraded;      
   }
+
+  private void OnDestroy()
+  {
+    ArmoryUpgradeScreen.onItemUpgraded -= OnItemUpgraded;
+  }
   
   private void OnItemUpgraded(Item item)
   {

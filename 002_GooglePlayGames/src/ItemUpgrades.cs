@@ -64,9 +64,9 @@ public class ItemUpgrades : MonoBehaviour {
 
 	public bool Do()
 	{
-		// Payment is attempted first. The level rises and listeners are notified only when both
-		// checks pass.
-		if (playerInfo.Payment(next, Operation.ItemUpgrade) && level < upgradePrices.Length)
+		// The top level is checked before payment, so nothing is charged there. The level rises and
+		// listeners are notified only when the payment goes through.
+		if (!maxLevel && playerInfo.Payment(next, Operation.ItemUpgrade))
 		{
 			level++;
 			OnItemUpgradeChanged();

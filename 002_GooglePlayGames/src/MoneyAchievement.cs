@@ -29,8 +29,14 @@ public class MoneyAchievement : Achievement
     playerInfo = PlayerInfo.current;
     playerInfo.onMoneyChanged += OnMoneyChanged;        
     
-    totalCash = new Money(Money.Type.Cash, playerInfo.defaultCash);
-    totalGold = new Money(Money.Type.Gold, playerInfo.defaultGold);
+    // Seeded with the default balances only when not stored yet, so earnings add up across runs.
+    if (!PlayerPrefs.HasKey(KEY_TOTAL_CASH)) totalCash = new Money(Money.Type.Cash, playerInfo.defaultCash);
+    if (!PlayerPrefs.HasKey(KEY_TOTAL_GOLD)) totalGold = new Money(Money.Type.Gold, playerInfo.defaultGold);
+  }
+
+  private void OnDestroy()
+  {
+    playerInfo.onMoneyChanged -= OnMoneyChanged;
   }
 
   private void OnMoneyChanged(Money money, Money delta, Operation operation)

@@ -82,8 +82,9 @@ public class PlayerInfo : MonoBehaviour {
 	public int levelExpGap {
 		get {
 			int levelValue = level.value;
-			// Reads the next entry; at the last level this index is past the end of the list.
-			return levels[levelValue].exp - levels[levelValue-1].exp;
+			// Reads the next entry; at the last level, which has none, the gap into it is used.
+			int nextIndex = Mathf.Min (levelValue, levels.Count-1);
+			return levels[nextIndex].exp - levels[nextIndex-1].exp;
 		}
 	}
 
@@ -167,10 +168,10 @@ public class PlayerInfo : MonoBehaviour {
 	}
 
 	public bool Payment (Item item) {
-		// Returns true only if a buy listener exists; with none, the money is still taken but
-		// false is returned.
-		if (item != null && Payment (item.buy.price, Operation.Item) && onItemBought != null) {
-			onItemBought (item);
+		// Returns true when the price is paid; buy listeners, if any, are told of it.
+		if (item != null && Payment (item.buy.price, Operation.Item)) {
+			if (onItemBought != null)
+				onItemBought (item);
 			return true;
 		}
 		return false;

@@ -162,7 +162,7 @@ public class UIToggle: UILayer
       if (touches[id] != null)
       {
         touches[id].SetEvent(touch);
-        if (touch.phase == TouchPhase.Ended)
+        if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
         {
           touches[id] = null;
         }

@@ -43,7 +43,7 @@ public class UIToggleSet: MonoBehaviour
 
   public virtual void Select(int tabIndex)
   {
-    if (tabIndex > tabs.Count)
+    if (tabIndex >= tabs.Count)
     {
       return;
     }

@@ -60,6 +60,10 @@ public class MenuProfileTests : GameTest {
 		Assert.Equal("250", Event(0).parameters["Count"]);
 		Assert.Equal("MoneyGold-", Event(1).name);
 		Assert.Equal("4", Event(1).parameters["Count"]);
+
+		player.AddExp(1000000);
+		Assert.Equal("Level" + player.levels.Count, status.levelText.text);
+		Assert.Equal(0f, status.expBar.progress);
 	}
 
 	[Fact]

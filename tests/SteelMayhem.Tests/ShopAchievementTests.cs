@@ -116,6 +116,18 @@ public class ShopAchievementTests : ShopTest {
 	}
 
 	[Fact]
+	public void MoneyEarnedInEarlierRunsStillCountsAfterARestart () {
+		PlayerPrefs.SetInt("TotalCash", 1800);
+		Controller();
+
+		PlayerInfo.current.Income(new Money(Money.Type.Cash, 100), Operation.Supply);
+
+		Assert.Equal(95, ProgressCache.LoadAchievements()["ach_Cash2000"], 3);
+		ClearStaticEvent(typeof(Scenario), "onLoaded");
+		ClearStaticEvent(typeof(ArmoryUpgradeScreen), "onItemUpgraded");
+	}
+
+	[Fact]
 	public void GameTimeAndMissionsAchievementsReportWhenABattleFinishes () {
 		ClearStaticEvent(typeof(Scenario), "onLoaded");
 		AchievementsController controller = Make<AchievementsController>("AchievementsController");

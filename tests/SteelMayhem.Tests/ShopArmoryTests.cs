@@ -98,6 +98,26 @@ public class ShopArmoryTests : ShopTest {
 		Assert.True(maxGun.completed);
 		Assert.False(Views[0].upgradeButton.show);
 		Assert.True(Views[0].equippedText.show);
+
+		PlayerPrefs.SetInt("Cash", 2000);
+		Assert.False(ShopData.current.FindItem("MGun").upgrades.Do());
+		Assert.Equal(2000, PlayerInfo.current.cash.count);
+		Assert.Equal(4, PlayerPrefs.GetInt("MGun.level"));
+	}
+
+	[Fact]
+	public void ATargetOutsideTheCategoryOpensItsFirstItemAndAnItemWithoutAPreviewShowsNoStat () {
+		OpenArmory();
+		Click(armory.armoryItemBarController.bar.tabs[1]);
+		armory.armoryItemBarController.Init(ShopData.current.subItems[0].subItems, ShopData.current.FindItem("Head2"));
+		Assert.Equal(0, armory.armoryItemBarController.bar.selectedIndex);
+		Assert.Equal(LocalizationManager.GetItemDataByKey("MGun").title, armory.armoryItem.titleText.text);
+
+		Object.DestroyImmediate(ShopData.current.FindItem("Laser").preview);
+		Click(armory.armoryItemBarController.bar.tabs[2]);
+		Assert.Equal(LocalizationManager.GetItemDataByKey("Laser").title, armory.armoryItem.titleText.text);
+		Assert.Equal("", armory.armoryItem.leftText.text);
+		Assert.False(armory.armoryItem.rightText.show);
 	}
 
 	[Fact]

@@ -9,9 +9,9 @@ public class ShopCashShopTests : ShopTest {
 
 	/// <summary>
 	/// The Menu scene's screen with the cash shop over a menu, the discounts, the store's products,
-	/// and the player's services; the menu is showing.
+	/// and the player's services, with extraButtons more button points; the menu is showing.
 	/// </summary>
-	void Menu (int offerLevel) {
+	void Menu (int offerLevel, int extraButtons = 0) {
 		Scenes.Localization();
 		Services();
 		Discounts(offerLevel);
@@ -19,6 +19,8 @@ public class ShopCashShopTests : ShopTest {
 		UIManager manager = Scenes.UI();
 		UIScreenElement menu = Scenes.ScreenElement<UIScreenElement>("Menu", manager);
 		shop = CashShop(manager, out waiting);
+		for (int i = 0; i < extraButtons; i++)
+			shop.buttonPoints.Add(new GameObject("Extra" + i).transform);
 		screen = Screen(new UIScreen.State("Menu", menu), new UIScreen.State("CashShop", shop),
 			new UIScreen.State("WaitingCash", shop, waiting));
 		Engine.Step();
@@ -79,5 +81,36 @@ public class ShopCashShopTests : ShopTest {
 		Click(shop.moneyChangeButton);
 		Assert.Equal(4, PlayerInfo.current.gold.count);
 		Assert.Equal(1500, PlayerInfo.current.cash.count);
+	}
+
+	[Fact]
+	public void APurchaseCompletedAfterTheOnlyOfferEndedCreditsTheAmountShown () {
+		Menu(1);
+		DiscountManager.Find().discounts = new Discount[] { DiscountManager.Find().discounts[1] };
+		CashShopScreen.Show(Money.Type.Cash);
+		Assert.Equal("1500", ShopButtons(shop)[0].sumText.text);
+		PlayerPrefs.SetInt("LevelDiscount[State]", (int)Discount.State.InProcess);
+		PlayerPrefs.SetString("LevelDiscount[Timer]", System.DateTime.Now.AddSeconds(-3601).ToString());
+		IAP.answerPaid = true;
+
+		Click(ShopButtons(shop)[0].button);
+		IAP.answerPaid = false;
+
+		Assert.Equal(2500, PlayerInfo.current.cash.count);
+		Assert.Equal("Menu", screen.currentState);
+	}
+
+	[Fact]
+	public void TheShopOpensWithMoreButtonsThanPacksAndAfterItsObjectWasDisabled () {
+		Menu(99, 1);
+		shop.gameObject.active = false;
+		shop.gameObject.active = true;
+
+		CashShopScreen.Show(Money.Type.Cash);
+
+		Assert.Equal("CashShop", screen.currentState);
+		UIShopElement[] buttons = ShopButtons(shop);
+		Assert.True(buttons[0].show);
+		Assert.False(buttons[2].show);
 	}
 }
