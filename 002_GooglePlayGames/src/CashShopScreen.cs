@@ -49,8 +49,6 @@ public class CashShopScreen : UIScreenElement
 
 	private DiscountManager discountManager;
 
-	private Discount shownDiscount;
-
 	private Money.Type moneyType;
 
 	private void Start()
@@ -183,10 +181,8 @@ public class CashShopScreen : UIScreenElement
 		PlayerInfo playerInfo = PlayerInfo.current;
 		if (playerInfo != null)
 		{
-			// The credited amount comes from the active discount's table for this action name; if
-			// none is active any more, from the table the buttons were priced with.
-			Discount discount = this.discountManager.GetCurrentDiscount() ?? this.shownDiscount;
-			Money priceWithDiscount = discount.GetPriceWithDiscount(action.name);
+			// The credited amount comes from the active discount's table for this action name.
+			Money priceWithDiscount = this.discountManager.GetCurrentDiscount().GetPriceWithDiscount(action.name);
 			playerInfo.Income(priceWithDiscount, operation);
 			playerInfo.playerType = 1;
 		}
@@ -240,10 +236,6 @@ public class CashShopScreen : UIScreenElement
 	private void UpdateItems(Dictionary<string, BankProduct> products)
 	{
 		Discount currentDiscount = this.discountManager.GetCurrentDiscount();
-		if (currentDiscount != null)
-		{
-			this.shownDiscount = currentDiscount;
-		}
 		for (int i = 0; i < this.shopElements.Count && i < this.actions.Count; i++)
 		{
 			// Buttons and actions are paired by index; buttons past the last action stay hidden.

@@ -34,11 +34,6 @@ public class MoneyAchievement : Achievement
     if (!PlayerPrefs.HasKey(KEY_TOTAL_GOLD)) totalGold = new Money(Money.Type.Gold, playerInfo.defaultGold);
   }
 
-  private void OnDestroy()
-  {
-    playerInfo.onMoneyChanged -= OnMoneyChanged;
-  }
-
   private void OnMoneyChanged(Money money, Money delta, Operation operation)
   {
     // Spending (a negative delta) never counts toward the totals.

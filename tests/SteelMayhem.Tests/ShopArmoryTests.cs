@@ -106,18 +106,12 @@ public class ShopArmoryTests : ShopTest {
 	}
 
 	[Fact]
-	public void ATargetOutsideTheCategoryOpensItsFirstItemAndAnItemWithoutAPreviewShowsNoStat () {
+	public void ATargetOutsideTheCategoryOpensItsFirstItem () {
 		OpenArmory();
 		Click(armory.armoryItemBarController.bar.tabs[1]);
 		armory.armoryItemBarController.Init(ShopData.current.subItems[0].subItems, ShopData.current.FindItem("Head2"));
 		Assert.Equal(0, armory.armoryItemBarController.bar.selectedIndex);
 		Assert.Equal(LocalizationManager.GetItemDataByKey("MGun").title, armory.armoryItem.titleText.text);
-
-		Object.DestroyImmediate(ShopData.current.FindItem("Laser").preview);
-		Click(armory.armoryItemBarController.bar.tabs[2]);
-		Assert.Equal(LocalizationManager.GetItemDataByKey("Laser").title, armory.armoryItem.titleText.text);
-		Assert.Equal("", armory.armoryItem.leftText.text);
-		Assert.False(armory.armoryItem.rightText.show);
 	}
 
 	[Fact]

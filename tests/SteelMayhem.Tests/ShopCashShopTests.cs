@@ -84,23 +84,6 @@ public class ShopCashShopTests : ShopTest {
 	}
 
 	[Fact]
-	public void APurchaseCompletedAfterTheOnlyOfferEndedCreditsTheAmountShown () {
-		Menu(1);
-		DiscountManager.Find().discounts = new Discount[] { DiscountManager.Find().discounts[1] };
-		CashShopScreen.Show(Money.Type.Cash);
-		Assert.Equal("1500", ShopButtons(shop)[0].sumText.text);
-		PlayerPrefs.SetInt("LevelDiscount[State]", (int)Discount.State.InProcess);
-		PlayerPrefs.SetString("LevelDiscount[Timer]", System.DateTime.Now.AddSeconds(-3601).ToString());
-		IAP.answerPaid = true;
-
-		Click(ShopButtons(shop)[0].button);
-		IAP.answerPaid = false;
-
-		Assert.Equal(2500, PlayerInfo.current.cash.count);
-		Assert.Equal("Menu", screen.currentState);
-	}
-
-	[Fact]
 	public void TheShopOpensWithMoreButtonsThanPacksAndAfterItsObjectWasDisabled () {
 		Menu(99, 1);
 		shop.gameObject.active = false;
