@@ -59,7 +59,7 @@ public class AssetBundleLoader : MonoBehaviour
 
   private void Update()
   {
-    if (www != null)
+    if (www != null && !www.isDone)
     {
       // Any progress change resets the stall timer. Real time is used, so timeScale does not
       // affect it.

@@ -68,8 +68,7 @@ public class MissionSelectScreen : UIScreenElement {
 	}
 	
 	void OnMissionAccepted(UIButton btn) {
-		screen.Show("Loading");
- 		mission.Load();
+		LoadMission(mission);
 	}
 
 	void LoadMission(MissionInfo mission) {

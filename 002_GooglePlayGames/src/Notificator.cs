@@ -35,9 +35,11 @@ public class Notificator : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Schedules again on destroy, because quitting may not raise a pause event first.
+	/// Schedules again on destroy, because quitting may not raise a pause event first; one scheduled
+	/// by a pause is cancelled first.
 	/// </summary>
 	void OnDestroy() {
+		EtceteraAndroid.cancelNotification(oldNotification);
 		string text = LocalizationManager.GetCommonDataByKey(notificationLocalizationKey).title;
 		DateTime notificationTime = DateTime.Now.AddSeconds(TIME);
 		DateTime fireTime = SNGiftManager.nextGiftTime > notificationTime ? SNGiftManager.nextGiftTime : notificationTime;

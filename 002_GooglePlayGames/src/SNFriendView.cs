@@ -10,6 +10,8 @@ public class SNFriendView : MonoBehaviour {
 	public UIIndicator iconIndicator;
 	public UIView iconView;
 
+	private WWW www;
+
 	public bool show { get { return toggle.show; } set { toggle.show = value; } }
 	
 	void Start() {
@@ -17,8 +19,10 @@ public class SNFriendView : MonoBehaviour {
 	}
 
 	public void SetupView(SocialUser friend) {
-		// Stops a previous avatar download so a slow one can't overwrite the new friend's picture.
-		this.StopCoroutine("LoadAvatar");
+		// Stops a previous avatar download so a slow one can't overwrite the new friend's picture,
+		// and releases its request.
+		this.StopAllCoroutines();
+		if (www != null) { www.Dispose(); }
 
 		itemContent.text = friend.name;
 
@@ -30,7 +34,7 @@ public class SNFriendView : MonoBehaviour {
 	}
 	
 	private IEnumerator LoadAvatar(string url) {
-		var www = new WWW(url);
+		www = new WWW(url);
 		yield return www;
 		iconView.texture = www.texture;
 		iconIndicator.SetState(1);
@@ -40,5 +44,6 @@ public class SNFriendView : MonoBehaviour {
 
 	void OnDestroy() {
 		this.StopCoroutine("LoadAvatar");
+		if (www != null) { www.Dispose(); }
 	}
 }

@@ -33,10 +33,10 @@ public class SNGiftManager : MonoBehaviour {
 	public bool ready { get { return !PlayerPrefs.HasKey(NEXT_GIFT_TIME) || timeLeft <= 0; } }
 
 	public static DateTime nextGiftTime {
-		get { return PlayerPrefs.HasKey(NEXT_GIFT_TIME) ? DateTime.Parse(PlayerPrefs.GetString(NEXT_GIFT_TIME)) : DateTime.Now; }
-		// Stored with the current culture's DateTime text and read back with DateTime.Parse, so
-		// both must use the same culture.
-		set { PlayerPrefs.SetString(NEXT_GIFT_TIME, value.ToString()); }
+		get { return PlayerPrefs.HasKey(NEXT_GIFT_TIME) ? DateTime.Parse(PlayerPrefs.GetString(NEXT_GIFT_TIME), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind) : DateTime.Now; }
+		// Stored in the round-trip format, which reads back the same whatever the device's language
+		// or region.
+		set { PlayerPrefs.SetString(NEXT_GIFT_TIME, value.ToString("o", System.Globalization.CultureInfo.InvariantCulture)); }
 	}
 
 	

@@ -28,22 +28,22 @@ public class SoundConfig : MonoBehaviour, SoundConfigListener {
 	}
     void OnDestroy()
     {
-        soundManager.RemoveListener(this);
+        if(soundManager != null)
+        {
+            soundManager.RemoveListener(this);
+        }
     }
 
     /// <summary>
-    /// Sound changes are ignored while the game is paused and when ignorePause is set.
+    /// Sound changes are ignored while the game is paused, unless ignorePause is set.
     /// </summary>
     public void Set(bool sounds, bool music)
     {
-        if(!ignorePause)
+        if(ignorePause || !Game.pause)
         {
-            if(!Game.pause)
+            if(audio)
             {
-                if(audio)
-                {
-                    audio.mute = !sounds;
-                }
+                audio.mute = !sounds;
             }
         }
     }

@@ -42,6 +42,10 @@ public class WWWFileLoader : MonoBehaviour
     }
     public void Close()
     {
+        if (www != null)
+        {
+            www.Dispose();
+        }
         Destroy(this);
     }
     public event Action<WWWFileLoader, WWW> onLoadCompleted;

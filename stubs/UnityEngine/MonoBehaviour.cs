@@ -52,5 +52,15 @@ namespace UnityEngine {
 		/// </summary>
 		public void StopCoroutine(string methodName) {
 		}
+
+		/// <summary>
+		/// Stops every coroutine this script runs, however it was started.
+		/// </summary>
+		public void StopAllCoroutines() {
+			foreach (Coroutine coroutine in Engine.coroutines.ToArray()) {
+				if (coroutine.owner == this)
+					coroutine.Stop();
+			}
+		}
 	}
 }

@@ -63,6 +63,20 @@ public class CampaignDataTests : GameTest, IDisposable {
 	}
 
 	[Fact]
+	public void AFinishedBundleLoaderKeptPastItsTimeoutDoesNotTimeOut () {
+		AssetBundle bundle = AssetBundle.Register("http://localhost/s2.unity3d");
+		AssetBundleLoader loader = AssetBundleLoader.LoadAssetBundle("http://localhost/s2.unity3d", 2);
+		loader.timeout = 1f;
+		int timeouts = 0;
+		loader.onTimeout += l => timeouts++;
+
+		Engine.Run(2f);
+
+		Assert.Same(bundle, loader.assetBundle);
+		Assert.Equal(0, timeouts);
+	}
+
+	[Fact]
 	public void ScenarioDataForTheLoadedMissionComesFromItsStoredCopy () {
 		Prefabs.Campaign();
 		Campaign.Find().LoadMission("m02");

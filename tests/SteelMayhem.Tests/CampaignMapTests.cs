@@ -86,6 +86,13 @@ public class CampaignMapTests : ShopTest {
 	[Fact]
 	public void ThePickerStepsThroughEveryMissionAndLoadsTheChosenOneWithoutPrerequisites () {
 		Engine.levelNames = Enum.GetNames(typeof(Scene));
+		// No mission scene is held locally, so accepting downloads the level pack first.
+		LevelLoader.assetBundle = null;
+		LevelLoader levels = new GameObject("LevelLoader").AddComponent<LevelLoader>();
+		levels.cachedLevels = new List<string>();
+		Engine.RegisterPrefab("LevelLoader", levels.gameObject);
+		VersionControl.scenesURL = "http://localhost/s2.unity3d";
+		AssetBundle pack = AssetBundle.Register(VersionControl.scenesURL);
 		Scenes.Localization();
 		Prefabs.Campaign();
 		UIManager manager = Scenes.UI();
@@ -102,7 +109,7 @@ public class CampaignMapTests : ShopTest {
 		picker.prevMissionOneButton = Scenes.Button("Prev1", picker, 50);
 		picker.nextMissionDecButton = Scenes.Button("Next10", picker, 100);
 		picker.prevMissionDecButton = Scenes.Button("Prev10", picker, 150);
-		screen = Screen(new UIScreen.State("Picker", picker), new UIScreen.State("Loading"));
+		screen = Screen(new UIScreen.State("Picker", picker), new UIScreen.State("WaitingMissions"), new UIScreen.State("Loading"));
 		Engine.Step();
 		screen.Show("Picker");
 		Assert.Equal("1", picker.missionText.text);
@@ -114,7 +121,11 @@ public class CampaignMapTests : ShopTest {
 		Assert.Equal("m3: " + LocalizationManager.GetMissionDataByKey("m03").title, picker.titleText.text);
 
 		Click(picker.acceptMission);
+		Assert.Equal("WaitingMissions", screen.currentState);
+		Engine.Step();
 		Assert.Equal("Loading", screen.currentState);
+		Assert.Same(pack, LevelLoader.assetBundle);
+		LevelLoader.assetBundle = null;
 		Assert.Equal("m03", PlayerPrefs.GetString("MissionName"));
 		Assert.Equal("Battle3", Application.loadedLevelName);
 	}

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Facebook;
 using UnityEngine;
 using Xunit;
@@ -186,7 +190,7 @@ public class ShopFacebookTests : ShopTest {
 		Engine.Step();
 
 		screen.Show("Menu");
-		// The time is saved to the second, so a part of the 3725 s may already be gone.
+		// A part of the 3726 s may already be gone when the bar reads it.
 		Assert.Matches("^01:02:0[45]$", bar.barText.text);
 
 		PlayerPrefs.DeleteKey(SNGiftManager.NEXT_GIFT_TIME);
@@ -195,6 +199,23 @@ public class ShopFacebookTests : ShopTest {
 
 		Click(bar.barButton);
 		Assert.Equal("Gift", screen.currentState);
+	}
+
+	[Fact]
+	public void TheGiftCountdownReadsTheStoredTimeAfterTheLanguageOrRegionChanges () {
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try {
+			Friends(0);
+			Make<SNManager>("SNManager");
+			SNGiftManager manager = GiftManager(null);
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			SNGiftManager.nextGiftTime = DateTime.Now.AddSeconds(3726);
+			CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+			Assert.False(manager.ready);
+			Assert.Matches("^01:02:0[45]$", manager.TimeToString());
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
@@ -237,6 +258,10 @@ public class ShopFacebookTests : ShopTest {
 	[Fact]
 	public void TheFriendsScreenPagesThroughFriendsWhoInstalledInvitesAndLogsOut () {
 		GiftScreen(5, Gold());
+		// Friend 0's avatar comes from a local server that answers only by closing, after the page has turned.
+		TcpListener slow = new TcpListener(IPAddress.Loopback, 0);
+		slow.Start();
+		FB.friends[0].pictureUrl = "http://127.0.0.1:" + ((IPEndPoint)slow.LocalEndpoint).Port + "/0.png";
 		FlurryAndroid.events.Clear();
 		Click(gifts.friendsButton);
 		Assert.Equal("Friends", screen.currentState);
@@ -249,6 +274,12 @@ public class ShopFacebookTests : ShopTest {
 
 		Click(friends.pageNextButton);
 		Assert.Equal("Friend 2|Friend 3", views[0].itemContent.text + "|" + views[1].itemContent.text);
+		slow.Stop();
+		for (int i = 0; i < 40; i++) {
+			Engine.Step();
+			Thread.Sleep(5);
+		}
+		Assert.Equal(0, views[0].iconIndicator.state);
 		Click(friends.pageNextButton);
 		Assert.Equal("Friend 4", views[0].itemContent.text);
 		Assert.False(views[1].show);
