@@ -52,8 +52,8 @@ public class AimManager : PlayerListener {
 	}
 
 	/// <summary>
-	/// Lower priority sorts first, and equal priorities go nearest first. GetTarget reads
-	/// targets[0], so that is the lowest priority present.
+	/// Higher priority sorts first, and equal priorities go nearest first. GetTarget reads
+	/// targets[0], so that is the highest priority present.
 	/// </summary>
 	int CompareAimTargets(AimTarget a, AimTarget b) {
 		int priorityA = (int) a.priority;
@@ -66,12 +66,13 @@ public class AimManager : PlayerListener {
 			return Math.Sign(distanceA - distanceB);
 		}
 		else {
-			return Math.Sign(priorityA - priorityB);
+			return Math.Sign(priorityB - priorityA);
 		}
 	}
 	
 	public void AddAimTarget(AimTarget target) {
-		targets.Add(target);
+		if (!targets.Contains(target))
+			targets.Add(target);
 	}
 
 	/// <summary>
@@ -97,8 +98,8 @@ public class AimManager : PlayerListener {
 	public AimTarget GetTarget() {
 		if (targets.Count > 0) {
 			AimTarget target = targets[0];
-			// Returns null when the first target is Never or out of range, even if a later target
-			// would qualify.
+			// Returns null when the first target is Never (so all are) or out of range, even if a
+			// later target would qualify.
 			if (target.priority == AimTarget.Priority.Never || Utils.IsDistanceHigh(position, target.position, range)) {
 				return null;
 			}

@@ -42,8 +42,7 @@ public class AimTarget : AObject {
 	}
 
 	void OnEnable() {
-		// Can run before Start, so a target may be added twice when the scenario start registers
-		// it again.
+		// Can run before Start; the scenario start then finds the target already added.
 		Register();
 	}
 
@@ -53,6 +52,9 @@ public class AimTarget : AObject {
 
 	void OnDestroy() {
 		Unregister();
+		Scenario scenario = Scenario.Find();
+		if (scenario != null)
+			scenario.onStarted -= OnScenarioStarted;
 	}
 
 	public enum Priority {

@@ -29,8 +29,8 @@ public class AutoAim : PlayerListener {
 			SetTarget(FindTarget(aimDirection));
 		}
 		
-		if (target != null && target.targetable) {
-			SetTarget(target);
+		if (target != null && !target.targetable) {
+			SetTarget(null);
 		}
 		
 		// Drops a target that leaves range; an inactive or missing target triggers a

@@ -28,10 +28,11 @@ public class Bunker : Target
 
 	public override void Hit (Damage damage)
 	{
+		float rate = armor.rate;
 		armor.Apply(damage);
 		OnHit();
 		
-		if(armor.rate <= 0)
+		if(rate > 0 && armor.rate <= 0)
 		{
 			Explosion();
 		}

@@ -30,7 +30,7 @@ public class GameSettings : UIScreenElement {
             unitMoveControl.deadZone = moveJDZ.val;
 
             aim.rotateSpeed = aimASPD.val;
-            aim.aimAngle = aimALCK.val;
+            aimManager.directionAngle = aimALCK.val;
             aim.rotateDelay = aimRDL.val;
             unitAimControl.deadZone = aimJDZ.val;
 

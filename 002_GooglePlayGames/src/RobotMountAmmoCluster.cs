@@ -17,7 +17,7 @@ public class RobotMountAmmoCluster : RobotMountAmmo
 		// Damage is split evenly across points; e.g. 30 damage over 3 points gives 10 per shot.
 		foreach (var point in points)
 			if (mountPrefab != null)
-				mountPrefab.Instantiate(position + point.position, rotation * point.rotation, damage / points.Length);
+				mountPrefab.Instantiate(position + rotation * point.localPosition, rotation * point.rotation, damage / points.Length);
 
 		SpawnEffect(position, rotation);
 	}

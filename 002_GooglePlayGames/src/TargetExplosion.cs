@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Plays staged emitters, effects and sounds as the target's armor falls, then disables collision
-/// at zero.
+/// and the listed components at zero; enabling restores them.
 /// </summary>
 public class TargetExplosion : MonoBehaviour 
 {
@@ -33,6 +33,11 @@ public class TargetExplosion : MonoBehaviour
 		// Reset on enable so a pooled target replays its stages.
 		completeStages = new List<TargetExplosionStage>();
 		target.collider.enabled = true;
+
+		foreach (MonoBehaviour component in disableComponents)
+		{
+			component.enabled = true;
+		}
 	}
 
 	void OnTargetHit (Target target)

@@ -26,7 +26,7 @@ public class TractorTurretController: AObject {
 	/// Tests a sign only on x and z; the y component is ignored.
 	/// </summary>
 	bool RotationOnCW(Vector3 a, Vector3 b) { // clockwise rotation
-		return a.x * b.z + a.z * b.x < 0;
+		return a.z * b.x - a.x * b.z < 0;
 	}
 
 	/// <summary>

@@ -39,9 +39,9 @@ public class UnitTapAim : UnitAimControl
 	{
 		if (unitAimControlDelegate != null && target != null)
 		{
-			// When the manager reports that it contains the target, another target is picked and
-			// this frame's aim is skipped.
-			if (aimManager.ContainsTarget(target))
+			// When the manager no longer holds its aim target, another target is picked and this
+			// frame's aim is skipped.
+			if (target is AimTarget && !aimManager.ContainsTarget(target))
 			{
 				SetTarget(FindTarget());
 				return;

@@ -159,6 +159,91 @@ public class BattleMoreTests : GameTest {
 	}
 
 	[Fact]
+	public void TapAimShootsTheHighestPriorityTargetInRangeAndAKilledTargetLeavesTheAimManager () {
+		BattleScene battle = BattleScene.Load("m01");
+		Unit jeep = BattleScene.EnemyPrefab("Jeep", 1000, 0);
+		Unit early = Still(jeep, new Vector3(0, 0, 8));
+		UnitControlController controls = battle.hud.unitControlController;
+		UnitTapAim tapAim = Make<UnitTapAim>("TapAim", controls);
+		tapAim.gameObjectController = Make<UIGameObjectController>("World", controls);
+		tapAim.crosshairPrefab = ((UnitJoystickAutoAim)controls.unitAimControls[0]).crosshairPrefab;
+		battle.Start();
+		AimManager aims = AimManager.current;
+		Still(jeep, new Vector3(3, 0, 0)).GetComponent<AimTarget>().priority = AimTarget.Priority.Never;
+		AimTarget back = Still(jeep, new Vector3(0, 0, -6)).GetComponent<AimTarget>();
+		Still(jeep, new Vector3(-7, 0, 0));
+		early.Explosion();
+		Assert.DoesNotContain(early.GetComponent<AimTarget>(), aims.targets);
+
+		controls.unitAimControls = new UnitAimControl[] { tapAim };
+		controls.Setup();
+		Engine.Run(1f);
+		Transform barrel = ((MultiGun)battle.robot.weapon).points[0];
+		Assert.Same(back, aims.GetTarget());
+		Assert.True(Vector3.Angle(barrel.forward, -Vector3.forward) < 10f);
+		Assert.InRange(battle.ammo.primaryItem.ammo.count, 190, 198);
+		Assert.Equal("", Errors);
+	}
+
+	[Fact]
+	public void AutoAimDropsATargetThatTurnsUntargetableForTheNearestTargetableOne () {
+		BattleScene battle = BattleScene.Load("m01");
+		GameObject go = new GameObject("AutoAim");
+		go.active = false;
+		AutoAim autoAim = go.AddComponent<AutoAim>();
+		autoAim.crosshair = ((UnitJoystickAutoAim)battle.hud.unitControlController.unitAimControls[0]).crosshairPrefab.Instantiate();
+		autoAim.targetFraction = battle.enemy;
+		go.active = true;
+		battle.player.listeners.Add(autoAim);
+		battle.Start();
+		Unit jeep = BattleScene.EnemyPrefab("Jeep", 1000, 0);
+		Unit near = Still(jeep, new Vector3(0, 0, -6));
+		battle.enemy.AddUnit(near);
+		battle.enemy.AddUnit(Still(jeep, new Vector3(7, 0, 0)));
+		Transform barrel = ((MultiGun)battle.robot.weapon).points[0];
+		Engine.Run(2f);
+		Assert.True(Vector3.Angle(barrel.forward, -Vector3.forward) < 10f);
+
+		near.targetable = false;
+		Engine.Run(2f);
+		Assert.True(Vector3.Angle(barrel.forward, Vector3.right) < 10f);
+		Assert.Equal(new Vector3(7, 0, 0), autoAim.crosshair.position);
+		Assert.Equal("", Errors);
+	}
+
+	[Fact]
+	public void GameSettingsSavesTheAimLockAngleToTheAimManagerAndLeavesTheWeaponsAimAngle () {
+		BattleScene battle = BattleScene.Load("m01");
+		GameSettings settings = Scenes.ScreenElement<GameSettings>("GameSettings", battle.hud.transform.parent.GetComponent<UIManager>());
+		settings.backButton = Scenes.Button("Back", settings, -150);
+		settings.soundSettings = settings.gameObject.AddComponent<UISoundSettings>();
+		settings.soundSettings.soundsCheckBox = Scenes.Control<UICheckBox>("Sounds", settings.view, 1000);
+		settings.soundSettings.musicCheckBox = settings.soundSettings.soundsCheckBox;
+		UIButton idle = Scenes.Button("Idle", settings, 1000);
+		UIValueChecker[] c = new UIValueChecker[7];
+		for (int i = 0; i < c.Length; i++) {
+			c[i] = Make<UIValueChecker>("Checker", settings);
+			c[i].valueText = Make<UIText>("Value", c[i]);
+			c[i].nextButton = c[i].prevButton = idle;
+		}
+		settings.moveSPD = c[0]; settings.moveASPD = c[1]; settings.moveJDZ = c[2]; settings.aimASPD = c[3];
+		settings.aimJDZ = c[4]; settings.aimALCK = c[5]; settings.aimRDL = c[6];
+		UIButton down = c[5].prevButton = Scenes.Button("Down", settings, 100);
+		battle.SetState("GameSettings", settings);
+		battle.Start();
+		RobotWeaponAim aim = (RobotWeaponAim)battle.robot.weapon.aimBehaviour;
+
+		battle.screen.Show("GameSettings");
+		Click(down);
+		Click(settings.backButton);
+
+		Assert.Equal("Game", battle.screen.currentState);
+		Assert.Equal(9f, AimManager.current.directionAngle);
+		Assert.Equal(5f, aim.aimAngle);
+		Assert.Equal("", Errors);
+	}
+
+	[Fact]
 	public void WaveRandomAreaInAreaAndReinforcementSpawnersPlaceUnitsForTheirGeneral () {
 		UnityEngine.Random.seed = 5;
 		BattleScene battle = BattleScene.Load("m01");
@@ -444,6 +529,17 @@ public class BattleMoreTests : GameTest {
 		Engine.RegisterPrefab("DropPod", go);
 		go.active = true;
 		return pod;
+	}
+
+	/// <summary>
+	/// A pooled copy of the enemy prefab at that point that neither moves nor shoots, with an AimTarget.
+	/// </summary>
+	static Unit Still (Unit prefab, Vector3 point) {
+		Unit unit = prefab.Instantiate(point, Quaternion.identity);
+		unit.movement.maxSpeed = 0;
+		unit.GetComponent<Soldier>().enabled = false;
+		unit.gameObject.AddComponent<AimTarget>();
+		return unit;
 	}
 
 	/// <summary>
