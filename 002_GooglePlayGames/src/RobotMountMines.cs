@@ -17,8 +17,8 @@ public class RobotMountMines : RobotMountAmmo
 	/// <param name="rotation"></param>
 	public override void Use(Vector3 position, Quaternion rotation, float damage)
 	{
-		// Unlike the cluster, each mine gets the full damage, and the point offset is rotated by
-		// the mount.
+		// Unlike the cluster, each mine gets the full damage; as there, the point offset is rotated
+		// by the mount.
 		foreach (var point in points)
 			if (mountPrefab != null)
 				mountPrefab.Instantiate(position + rotation * point.localPosition, point.rotation, damage);

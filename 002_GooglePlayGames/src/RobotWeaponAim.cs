@@ -54,11 +54,11 @@ public class RobotWeaponAim : WeaponAimBehaviour {
 	}
 
 	public override void Aim(Vector3 vector) {
-		// The target is flattened to y = 0, so the aim stays horizontal; the vector is a world
-		// position, not a direction.
+		// The vector is a direction, as for every aim behaviour; it is flattened to y = 0, so the
+		// aim stays horizontal, and the barrels look at the ground point it leads to.
 		vector.y = 0;
-		targetPosition = vector;
-		currentRotation = Quaternion.LookRotation(vector - position);
+		targetPosition = new Vector3(position.x + vector.x, 0, position.z + vector.z);
+		currentRotation = Quaternion.LookRotation(vector);
 		previousRotation = rotation;
 		rotateTimer = 0;
 		// With rotateSpeed at 360°/s, a 90° turn takes 0.25 s.

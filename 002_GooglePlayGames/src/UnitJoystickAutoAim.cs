@@ -46,7 +46,7 @@ public class UnitJoystickAutoAim : UnitAimControl
 			// A locked target takes priority over the raw stick direction.
 			if (target != null)
 			{
-				unit.AimWeapon(target.position);	
+				unit.AimWeapon(target.position - unit.position);	
 			}
 			else if (!aimDirection.Equals(Vector3.zero))
 			{

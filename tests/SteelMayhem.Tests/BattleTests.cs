@@ -63,6 +63,28 @@ public class BattleTests : ShopTest {
 		Assert.Equal("", Errors);
 	}
 
+	[Fact]
+	public void AwayFromTheOriginTheAimStickAimsAlongItselfAndAtTheTargetItLocks () {
+		BattleScene battle = BattleScene.Load("m01");
+		battle.Start(new Vector3(30, 0, 0));
+		UIJoystick stick = ((UnitJoystickAutoAim)battle.hud.unitControlController.unitAimControls[0]).aimJoystick;
+		Transform barrel = ((MultiGun)battle.robot.weapon).points[0];
+
+		Hold(stick, new Vector2(0, 50));
+		Engine.Run(0.6f);
+		Assert.True(Vector3.Angle(barrel.forward, Vector3.forward) < 10f);
+		Release();
+
+		Unit jeep = BattleScene.EnemyPrefab("Jeep", 1000, 0).Instantiate(new Vector3(30, 0, -6), Quaternion.identity);
+		jeep.movement.maxSpeed = 0;
+		jeep.gameObject.AddComponent<AimTarget>();
+		Hold(stick, new Vector2(0, -50));
+		Engine.Run(0.6f);
+		Assert.True(Vector3.Angle(barrel.forward, -Vector3.forward) < 10f);
+		Release();
+		Assert.Equal("", Errors);
+	}
+
 	/// <summary>
 	/// A finger (the mouse) put down on the stick at that offset from its centre and held there.
 	/// </summary>

@@ -36,6 +36,7 @@ public class CombatTests : GameTest {
 		Assert.Equal(0, fraction.limit);
 		Assert.False(unit.gameObject.active);
 	}
+
 	[Fact]
 	public void ATargetExplosionSwitchesItsComponentsOffAtZeroArmorAndBackOnForTheReusedTarget () {
 		GameObject tower = new GameObject("Tower");
