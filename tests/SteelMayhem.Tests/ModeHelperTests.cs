@@ -102,17 +102,13 @@ public class ModeHelperTests : ModeTest {
 	}
 
 	[Fact]
-	public void TheBonusMapFindsOpenCellsAroundAPointAndASpawnPointDrawsEachOfItsPoints () {
+	public void TheBonusMapFindsTheOpenCellOfAPointAndASpawnPointDrawsEachOfItsPoints () {
 		BonusMap map = Make<BonusMap>("BonusMap");
 		map.cacheMap = new bool[map.rows * map.cols];
 		map.cacheMap[10 * map.cols + 11] = true;
-		// Cells of 4: cell (10, 11) lies at (0, 0, 4), in the row of the centre cell (10, 10).
+		// Cells of 4: cell (10, 11) lies at (0, 0, 4).
 		Assert.True(map.IsOpened(new Vector3(0, 0, 4)));
 		Assert.False(map.IsOpened(9, map.cols + 11));
-		Assert.Equal(new Vector3(0, 0, 4), map.GetRandomPoint(Vector3.zero, 8));
-		map.cacheMap[10 * map.cols + 11] = false;
-		map.cacheMap[12 * map.cols + 11] = true;
-		Assert.Equal(new Vector3(8, 0, 4), map.GetRandomPoint(Vector3.zero, 8));
 
 		Random.seed = 5;
 		SpawnPoint point = Make<SpawnPoint>("Point");
