@@ -101,13 +101,21 @@ public class BattleTests : ShopTest {
 		Engine.Step();
 	}
 
-	[Fact]
-	public void FiringSpendsTheItemsAmmoAndTheBuyBarRefillsItForCash () {
+	/// <summary>
+	/// m01 with Mines as the special weapon, its mount dropping a mine at one point.
+	/// </summary>
+	static BattleScene LoadWithMines () {
 		PlayerPrefs.SetString("SpecialWeapon", "Mines");
 		BattleScene battle = BattleScene.Load("m01");
 		RobotMountMines mines = (RobotMountMines)ShopData.current.FindItem("Mines").use.robotMount;
 		mines.points = new Transform[] { new GameObject("Drop").transform };
 		mines.mountPrefab = BattleScene.Prefab<Mount>("Mine");
+		return battle;
+	}
+
+	[Fact]
+	public void FiringSpendsTheItemsAmmoAndTheBuyBarRefillsItForCash () {
+		BattleScene battle = LoadWithMines();
 		battle.Start();
 		MultiGun gun = (MultiGun)battle.robot.weapon;
 		UnitControl control = battle.player.GetComponent<UnitControl>();
@@ -224,11 +232,7 @@ public class BattleTests : ShopTest {
 
 	[Fact]
 	public void ARespawnedRobotCoolsDownAgainFiresItsSpecialOnceAndCountsAKillOnce () {
-		PlayerPrefs.SetString("SpecialWeapon", "Mines");
-		BattleScene battle = BattleScene.Load("m01");
-		RobotMountMines mines = (RobotMountMines)ShopData.current.FindItem("Mines").use.robotMount;
-		mines.points = new Transform[] { new GameObject("Drop").transform };
-		mines.mountPrefab = BattleScene.Prefab<Mount>("Mine");
+		BattleScene battle = LoadWithMines();
 		battle.Start();
 		Engine.Run(1.1f);
 
