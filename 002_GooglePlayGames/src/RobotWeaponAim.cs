@@ -14,6 +14,7 @@ public class RobotWeaponAim : WeaponAimBehaviour {
 	float rotateTime;
 	float rotateTimer;
 	float rotateDelayTimer;
+	bool aiming;
 
 	/// <summary>
 	/// Aimed when within aimAngle degrees of the last requested rotation.
@@ -22,14 +23,14 @@ public class RobotWeaponAim : WeaponAimBehaviour {
 	
 	void OnEnable() {
 		currentRotation = Quaternion.identity;
+		aiming = false;
 	}
 	
 	void Update() {
 		float deltaTime = Time.deltaTime;
 		if (deltaTime == 0) return;
-		// Identity is used as the "no target" marker, so an aim that is exactly identity counts as
-		// a reset.
-		if (currentRotation != Quaternion.identity) {
+		// Aims from a non-zero Aim until Reset; an aim straight along z (identity) is still an aim.
+		if (aiming) {
 			rotateTimer += deltaTime;
 			// At t = rotateTimer / rotateTime the turn finishes after rotateTime. A rotateTime of
 			// 0 divides by zero, and Lerp clamps t at 1.
@@ -64,9 +65,11 @@ public class RobotWeaponAim : WeaponAimBehaviour {
 		// With rotateSpeed at 360°/s, a 90° turn takes 0.25 s.
 		rotateTime = Quaternion.Angle(currentRotation, previousRotation) / rotateSpeed;
 		rotateDelayTimer = 0;
+		aiming = vector != Vector3.zero;
 	}
 
 	public override void Reset() {
 		currentRotation = Quaternion.identity;
+		aiming = false;
 	}
 }

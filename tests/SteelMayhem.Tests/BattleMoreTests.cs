@@ -137,6 +137,15 @@ public class BattleMoreTests : GameTest {
 		int count = ammo.count;
 		Engine.Run(0.5f);
 		Assert.Equal(count, ammo.count);
+		// Straight up turns the robot back to rest, which must still count as aiming.
+		Engine.mousePosition = new Vector3(200 + Screen.width / 2f, 60 + Screen.height / 2f, 0);
+		Engine.mouseButton = true;
+		Engine.Run(0.8f);
+		Engine.mouseButton = false;
+		Engine.Step();
+		Assert.True(Vector3.Angle(((MultiGun)robot.weapon).points[0].forward, Vector3.forward) < 10f);
+		Assert.InRange(ammo.count, 1, count - 1);
+		count = ammo.count;
 
 		Unit enemy = BattleScene.EnemyPrefab("Jeep", 1000, 0).Instantiate(new Vector3(-6, 0, 0), Quaternion.identity);
 		enemy.gameObject.AddComponent<AimTarget>();
