@@ -22,8 +22,7 @@ public class RobotWeaponAim : WeaponAimBehaviour {
 	public override bool aim { get { return Quaternion.Angle(currentRotation, rotation) < aimAngle; } }
 	
 	void OnEnable() {
-		currentRotation = Quaternion.identity;
-		aiming = false;
+		Reset();
 	}
 	
 	void Update() {
