@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The game's Resources prefabs "PlayerInfo", "ShopData" and "Campaign" as the prefab files hold them,
-/// built from the shipped data files and registered with Engine.RegisterPrefab, so PlayerInfo.current,
-/// ShopData.current and Campaign.Find() find them as in the game. Each returns the prefab's (asset's)
+/// The game's Resources prefabs "PlayerInfo", "ShopData", "Campaign" and "LevelLoader" as the prefab
+/// files hold them, built from the shipped data files and registered with Engine.RegisterPrefab, so
+/// PlayerInfo.current, ShopData.current, Campaign.Find() and LevelLoader.Find() find them as in the game. Each returns the prefab's (asset's)
 /// main component; build them again after every Engine.Reset. The shop's configs and PlayerInfoLog
 /// do their work in Start: step once after the first PlayerInfo.current / ShopData.current.
 /// </summary>
@@ -118,6 +118,16 @@ public static class Prefabs {
 		campaign.GetMissions();
 		config.LoadData();
 		return Register(campaign);
+	}
+
+	/// <summary>
+	/// LevelLoader whose cachedLevels are the scenes the build holds: the names of Scene, the build
+	/// order that Scenes.Start gives the engine.
+	/// </summary>
+	public static LevelLoader LevelLoader () {
+		LevelLoader loader = new GameObject("LevelLoader").AddComponent<LevelLoader>();
+		loader.cachedLevels = new List<string>(Enum.GetNames(typeof(Scene)));
+		return Register(loader);
 	}
 
 	static int Category (ItemType type) {

@@ -85,14 +85,49 @@ public class CampaignMapTests : ShopTest {
 
 	[Fact]
 	public void ThePickerStepsThroughEveryMissionAndLoadsTheChosenOneWithoutPrerequisites () {
-		Engine.levelNames = Enum.GetNames(typeof(Scene));
-		// No mission scene is held locally, so accepting downloads the level pack first.
-		LevelLoader.assetBundle = null;
-		LevelLoader levels = new GameObject("LevelLoader").AddComponent<LevelLoader>();
-		levels.cachedLevels = new List<string>();
-		Engine.RegisterPrefab("LevelLoader", levels.gameObject);
+		MissionSelectScreen picker = OpenPicker();
+		// The chosen mission's scene is not held locally, so accepting downloads the level pack first.
+		LevelLoader.Find().cachedLevels.Remove("Battle3");
 		VersionControl.scenesURL = "http://localhost/s2.unity3d";
 		AssetBundle pack = AssetBundle.Register(VersionControl.scenesURL);
+		Assert.Equal("1", picker.missionText.text);
+
+		Click(picker.nextMissionDecButton);
+		Assert.Equal("5", picker.missionText.text);
+		Assert.False(picker.nextMissionDecButton.show);
+		Click(picker.prevMissionOneButton);
+		Assert.Equal("m3: " + LocalizationManager.GetMissionDataByKey("m03").title, picker.titleText.text);
+
+		Click(picker.acceptMission);
+		Assert.Equal("WaitingMissions", screen.currentState);
+		Engine.Step();
+		Assert.Equal("Loading", screen.currentState);
+		Assert.Same(pack, LevelLoader.assetBundle);
+		LevelLoader.assetBundle = null;
+		Assert.Equal("m03", PlayerPrefs.GetString("MissionName"));
+		Assert.Equal("Battle3", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AMissionWhoseSceneTheBuildHoldsLoadsWithoutADownload () {
+		MissionSelectScreen picker = OpenPicker();
+		Click(picker.nextMissionOneButton);
+
+		Click(picker.acceptMission);
+		Assert.Equal("Loading", screen.currentState);
+		Assert.Null(LevelLoader.assetBundle);
+		Assert.Equal("m01", PlayerPrefs.GetString("MissionName"));
+		Assert.Equal("Battle1", Application.loadedLevelName);
+	}
+
+	/// <summary>
+	/// The free mission picker on the Campaign and LevelLoader prefabs, no level pack held yet; shows
+	/// "Picker" after the first frame.
+	/// </summary>
+	MissionSelectScreen OpenPicker () {
+		Engine.levelNames = Enum.GetNames(typeof(Scene));
+		LevelLoader.assetBundle = null;
+		Prefabs.LevelLoader();
 		Scenes.Localization();
 		Prefabs.Campaign();
 		UIManager manager = Scenes.UI();
@@ -112,22 +147,7 @@ public class CampaignMapTests : ShopTest {
 		screen = Screen(new UIScreen.State("Picker", picker), new UIScreen.State("WaitingMissions"), new UIScreen.State("Loading"));
 		Engine.Step();
 		screen.Show("Picker");
-		Assert.Equal("1", picker.missionText.text);
-
-		Click(picker.nextMissionDecButton);
-		Assert.Equal("5", picker.missionText.text);
-		Assert.False(picker.nextMissionDecButton.show);
-		Click(picker.prevMissionOneButton);
-		Assert.Equal("m3: " + LocalizationManager.GetMissionDataByKey("m03").title, picker.titleText.text);
-
-		Click(picker.acceptMission);
-		Assert.Equal("WaitingMissions", screen.currentState);
-		Engine.Step();
-		Assert.Equal("Loading", screen.currentState);
-		Assert.Same(pack, LevelLoader.assetBundle);
-		LevelLoader.assetBundle = null;
-		Assert.Equal("m03", PlayerPrefs.GetString("MissionName"));
-		Assert.Equal("Battle3", Application.loadedLevelName);
+		return picker;
 	}
 
 	MapButton[] MapButtons {
