@@ -26,12 +26,12 @@ public class ArmoryItemBarPageDots : MonoBehaviour
             // Offsets are centred: for 3 pages and distance 10 they are -10, 0 and +10.
             float totalDistance = pageCount * distance / 2 - distance / 2;
             float pageDistance = totalDistance - i * distance;
-            GameObject obj = (GameObject)Instantiate(dotPrefab);
-            obj.transform.parent = container.transform;
-            obj.transform.position = container.position + direction * pageDistance;
-            dotsObjects.Add(obj);
+            GameObject dotObject = (GameObject)Instantiate(dotPrefab);
+            dotObject.transform.parent = container.transform;
+            dotObject.transform.position = container.position + direction * pageDistance;
+            dotsObjects.Add(dotObject);
 
-            UIIndicator dot = obj.GetComponent<UIIndicator>();
+            UIIndicator dot = dotObject.GetComponent<UIIndicator>();
             dots.Add(dot);
         }
     }

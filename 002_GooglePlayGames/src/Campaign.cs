@@ -107,13 +107,13 @@ public class Campaign : MonoBehaviour {
 	}
 	
 	public static Campaign Find() {
-		GameObject obj = assetBundle != null ? assetBundle.Load("Campaign", typeof(GameObject)) as GameObject : Resources.Load("Campaign") as GameObject;
-		if (obj) {
-			Campaign c = obj.GetComponent<Campaign>();
+		GameObject campaignObject = assetBundle != null ? assetBundle.Load("Campaign", typeof(GameObject)) as GameObject : Resources.Load("Campaign") as GameObject;
+		if (campaignObject) {
+			Campaign campaign = campaignObject.GetComponent<Campaign>();
 			
-			c.GetMissionPacks();
+			campaign.GetMissionPacks();
 		}
-		return obj != null ? obj.GetComponent<Campaign>() : null;
+		return campaignObject != null ? campaignObject.GetComponent<Campaign>() : null;
 	}
 	
 	public static AssetBundleLoader DownloadCampaign(string url, int version) {

@@ -18,9 +18,9 @@ public class CampaignUpdater : MonoBehaviour
     {
         if (Campaign.assetBundle == null)
         {
-            AssetBundleLoader abl = Campaign.DownloadCampaign(VersionControl.campaignURL, VersionControl.campaignVersion);
-            abl.onLoaded += OnLoaded;
-            abl.onFailed += OnFailed;
+            AssetBundleLoader loader = Campaign.DownloadCampaign(VersionControl.campaignURL, VersionControl.campaignVersion);
+            loader.onLoaded += OnLoaded;
+            loader.onFailed += OnFailed;
         }
         else
         {
