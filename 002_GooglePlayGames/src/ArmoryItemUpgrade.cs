@@ -32,7 +32,7 @@ public class ArmoryItemUpgrade : MonoBehaviour
         buyButton.onClicked += OnBuyButtonClicked;
     }
 
-    private void OnBuyButtonClicked(UIButton obj)
+    private void OnBuyButtonClicked(UIButton button)
     {
         if (onUpgradeButtonClicked != null)
         {

@@ -7,7 +7,7 @@ public class BaseAssaultLogic : AObject
     public const int TICK = 20;
     public SpawnArea heroSpawnArea;
 
-    private int objective;
+    private int completedObjectives;
     private int objectives;
     private Scenario scenario;
     private ObjectiveBonus objectiveBonus;
@@ -33,7 +33,7 @@ public class BaseAssaultLogic : AObject
     {
         if (GetTick(TICK))
         {
-            if (objective == objectives && fraction.enemy.limit == 0)
+            if (completedObjectives == objectives && fraction.enemy.limit == 0)
             {
                 scenario.FinishScenario(true);
                 // Disabling stops FixedUpdate, so FinishScenario runs only once.
@@ -41,9 +41,9 @@ public class BaseAssaultLogic : AObject
             }
         }
     }
-    private void OnObjectiveCompleted(ObjectivePoint obj)
+    private void OnObjectiveCompleted(ObjectivePoint objective)
     {
         // The count is incremented before display, so the view shows 1 after the first completion.
-        view.SetObjective(++objective);
+        view.SetObjective(++completedObjectives);
     }
 }
