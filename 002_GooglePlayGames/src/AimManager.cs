@@ -18,8 +18,8 @@ public class AimManager : PlayerListener {
 	public static AimManager current {
 		get {
 			
-			GameObject Player = GameObject.FindWithTag("Player");
-			return Player != null ? Player.GetComponentInChildren<AimManager>() : null;
+			GameObject playerObject = GameObject.FindWithTag("Player");
+			return playerObject != null ? playerObject.GetComponentInChildren<AimManager>() : null;
 			
 		}
 	}
@@ -131,9 +131,9 @@ public class AimManager : PlayerListener {
 			if (Utils.IsDistanceLow(target.position, position, range)) {
 				// The dot product of unit vectors is the cosine of the angle between them; a
 				// larger value means a smaller angle.
-				float val = Vector3.Dot(vector.normalized, (target.position - position).normalized);
-				if (val > max) {
-					max = val;
+				float dot = Vector3.Dot(vector.normalized, (target.position - position).normalized);
+				if (dot > max) {
+					max = dot;
 					result = target;
 				}
 			}

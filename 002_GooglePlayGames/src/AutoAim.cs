@@ -83,7 +83,7 @@ public class AutoAim : PlayerListener {
 	}
 	
 	Target FindTarget(Vector3 vector) {
-		float result = float.PositiveInfinity;
+		float minAngle = float.PositiveInfinity;
 		Target resultTarget = null;
 		
 		foreach (Target target in targetFraction.units) {
@@ -93,8 +93,8 @@ public class AutoAim : PlayerListener {
 			
 			if (Utils.IsDistanceLow(target.position, unit.position, range)) {
 				float angle = Vector3.Angle(target.position - unit.position, vector);
-				if (angle < result && target.targetable) {
-					result = angle;
+				if (angle < minAngle && target.targetable) {
+					minAngle = angle;
 					resultTarget = target;
 				}
 			}
@@ -105,9 +105,9 @@ public class AutoAim : PlayerListener {
 	
 	
 	Target FindTarget() {
-		float result = float.PositiveInfinity;
+		float minDistance = float.PositiveInfinity;
 		// Compares squared distances so that no square root is needed.
-		float r = range * range;
+		float sqrRange = range * range;
 		Target resultTarget = null;
 		
 		foreach (Target target in targetFraction.units) {
@@ -116,12 +116,12 @@ public class AutoAim : PlayerListener {
 			}
 			
 			float distance = (unit.position - target.position).sqrMagnitude;
-			if (distance > r) {
+			if (distance > sqrRange) {
 				continue;
 			}
 			
-			if (distance < result && target.targetable) {
-				result = distance;
+			if (distance < minDistance && target.targetable) {
+				minDistance = distance;
 				resultTarget = target;
 			}
 		}
@@ -132,8 +132,8 @@ public class AutoAim : PlayerListener {
 	/// <summary>
 	/// crosshair must be assigned, since Awake already calls this method.
 	/// </summary>
-	void SetTarget(Target unit) {
-		target = unit;
+	void SetTarget(Target newTarget) {
+		target = newTarget;
 		crosshair.SetTarget(target);
 	}
 }

@@ -32,8 +32,8 @@ public class BarrelExplosion : UnitAnimationClip {
 		// Damage is applied once per overlapping collider whose object has a Target.
 		foreach (Collider col in cols) {
 			Target target = col.GetComponent<Target>();
-			Hitable rec = target;
-			if (collision != null && rec != null) collision.Apply(rec);
+			Hitable hitable = target;
+			if (collision != null && hitable != null) collision.Apply(hitable);
 		}
 		isExplode = false;
 		scorch.Instantiate(transform.position, transform.rotation);

@@ -75,9 +75,9 @@ public class Bonus : AObject
 		
 	}
 	
-	public Bonus Spawn(Vector3 position, Quaternion rotation, float rate, GameObject go)
+	public Bonus Spawn(Vector3 position, Quaternion rotation, float rate, GameObject dropper)
 	{
-		float count = GetCount(go, rate);
+		float count = GetCount(dropper, rate);
 		if(count > 0)
 		{
 			Bonus bonus = Instantiate(position, rotation);

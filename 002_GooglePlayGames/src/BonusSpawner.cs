@@ -50,15 +50,15 @@ public class BonusSpawner : MonoBehaviour {
 	/// chances sum to 1 or less and the roll exceeds the sum, no container is made.
 	/// </summary>
 	void SpawnContainer (Vector3 point) {
-		float val = Random.value;
+		float roll = Random.value;
 		float weight = 0;
 		foreach(BonusDrop bonusDrop in bonusDrops){
 			weight += bonusDrop.chance;
-			if(weight > val){
-				BonusContainer bc = bonusContainer.Instantiate(point, Quaternion.identity);
+			if(weight > roll){
+				BonusContainer container = bonusContainer.Instantiate(point, Quaternion.identity);
                 Bonus bonus = bonusDrop.bonus;
-                bc.bonus = bonus;
-				bc.onBonusSpawned += OnBonusSpawned;
+                container.bonus = bonus;
+				container.onBonusSpawned += OnBonusSpawned;
 				break;
 			}
 		}
