@@ -23,11 +23,11 @@ public class CampaignConfig : MonoBehaviour
 	
 	void LoadInfo()
 	{
-		string lines = file_info.text;
-		string[] values = lines.Split('\n');			
-		foreach(string value in values)
+		string text = file_info.text;
+		string[] lines = text.Split('\n');			
+		foreach(string line in lines)
 		{
-			string[] data = value.Split(';');
+			string[] data = line.Split(';');
 			string missionName  = data[0];
 			MissionInfo mission = campaign.GetMissionByName(missionName);
 			
@@ -47,11 +47,11 @@ public class CampaignConfig : MonoBehaviour
 	
 	void LoadItems()
 	{
-		string lines = file_items.text;
-		string[] values = lines.Split ('\n');
-		foreach(string value in values)
+		string text = file_items.text;
+		string[] lines = text.Split ('\n');
+		foreach(string line in lines)
 		{
-			string[] data = value.Split(';');
+			string[] data = line.Split(';');
 			string missionName  = data[0];
 			MissionInfo mission = campaign.GetMissionByName(missionName);
 			
