@@ -13,7 +13,7 @@ public class Boot : MonoBehaviour
 	{
 		Metrics.Init();
 		// Fixed 5 second delay regardless of platform.
-		Invoke("Load", 5f);
+		Invoke("Load", OTHER_TIMER);
 	}
 
 	private void Load()
