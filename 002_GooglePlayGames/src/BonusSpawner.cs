@@ -56,8 +56,7 @@ public class BonusSpawner : MonoBehaviour {
 			weight += bonusDrop.chance;
 			if(weight > roll){
 				BonusContainer container = bonusContainer.Instantiate(point, Quaternion.identity);
-                Bonus bonus = bonusDrop.bonus;
-                container.bonus = bonus;
+                container.bonus = bonusDrop.bonus;
 				container.onBonusSpawned += OnBonusSpawned;
 				break;
 			}
