@@ -29,7 +29,7 @@ public class FragAchievement : Achievement
 		}
 	}
 
-	void OnScenarioFinished(Scenario scenario, bool flag)
+	void OnScenarioFinished(Scenario scenario, bool complete)
 	{
 		scenario.onFinished -= OnScenarioFinished;
 		if (fragsController != null)

@@ -15,7 +15,7 @@ public class GameTimeAchievement : Achievement
 		}
 	}
 
-	void OnScenarioFinished (Scenario scenario, bool flag)
+	void OnScenarioFinished (Scenario scenario, bool complete)
 	{
 		scenario.onFinished -= OnScenarioFinished;
 		// With time 3600, a 300-unit timer adds about 0.083.
