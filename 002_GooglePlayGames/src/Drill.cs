@@ -42,12 +42,12 @@ public class Drill: Weapon {
 		if (ready) {
 			// The mount must produce a DrilMount; otherwise the cast gives null and the next line
 			// throws.
-			DrilMount tempMount = mount.Instantiate(position, rotation, damage) as DrilMount;
-			this.tempMount = tempMount.transform;
-			tempMount.unitCollider = unitCollider;
-			runTimer = tempMount.time;
+			DrilMount drilMount = mount.Instantiate(position, rotation, damage) as DrilMount;
+			this.tempMount = drilMount.transform;
+			drilMount.unitCollider = unitCollider;
+			runTimer = drilMount.time;
 			timerEnabled = true;
-			tempMount.Fire();
+			drilMount.Fire();
 			base.Fire();
 		}
 	}

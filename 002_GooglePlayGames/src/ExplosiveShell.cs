@@ -26,14 +26,14 @@ public class ExplosiveShell : SkillMount
 	void OnEnable()
 	{
 		// The landing point is put on the ground plane, range units ahead.
-		var position2 = position + forward * range;
-		position2.y = 0;
+		var landingPoint = position + forward * range;
+		landingPoint.y = 0;
 		// Control point sits midway between start and landing, raised by 3 to 4 units, to give the
 		// lob arc.
-		quadBez = new QuadBez(position, Utils.Vector3Lerp(position, position2, 0.5f) + Vector3.up * height, position2);
+		quadBez = new QuadBez(position, Utils.Vector3Lerp(position, landingPoint, 0.5f) + Vector3.up * height, landingPoint);
 		// Flight time comes from straight-line distance, not arc length; zero speed gives an
 		// infinite time.
-		time = Vector3.Distance(position2, position) / speed;
+		time = Vector3.Distance(landingPoint, position) / speed;
 
 		timer = 0;
 
@@ -52,9 +52,9 @@ public class ExplosiveShell : SkillMount
 		{
 			// Parameter runs from 0 to 1 over the flight; facing the next point before moving
 			// keeps the shell aligned with its path.
-			var position2 = quadBez.Interp(timer / time);
-			LookAt(position2);
-			position = position2;
+			var nextPosition = quadBez.Interp(timer / time);
+			LookAt(nextPosition);
+			position = nextPosition;
 		}
 	}
 

@@ -72,10 +72,10 @@ public class General : Commander
 		float advantage = Mathf.Infinity;
 		foreach (ControlPoint controlPoint in controlPoints)
 		{
-			float tmp = controlPoint.GetAdvantage(fraction, point);
-			if (tmp < advantage)
+			float pointAdvantage = controlPoint.GetAdvantage(fraction, point);
+			if (pointAdvantage < advantage)
 			{
-				advantage = tmp;
+				advantage = pointAdvantage;
 				result = controlPoint.GetLocation();
 			}
 		}
@@ -91,10 +91,10 @@ public class General : Commander
 		float advantage = Mathf.NegativeInfinity;
 		foreach (ControlPoint controlPoint in controlPoints)
 		{
-			float tmp = controlPoint.GetAdvantage(fraction, point);
-			if (tmp > advantage)
+			float pointAdvantage = controlPoint.GetAdvantage(fraction, point);
+			if (pointAdvantage > advantage)
 			{
-				advantage = tmp;
+				advantage = pointAdvantage;
 				result = controlPoint.GetLocation();
 			}
 		}
