@@ -42,10 +42,10 @@ public class Effect : AObject
 
 	public Effect Instantiate(Vector3 position, Quaternion rotation)
 	{
-		GameObject gameObject = SceneResources.Pop(base.gameObject, position, rotation);
+		GameObject instance = SceneResources.Pop(base.gameObject, position, rotation);
 		// Activation triggers OnEnable, which restarts the timer and calls Init.
-		gameObject.SetActiveRecursively(true);
-		return gameObject.GetComponent<Effect>();
+		instance.SetActiveRecursively(true);
+		return instance.GetComponent<Effect>();
 	}
 
 	public void Remove()

@@ -11,9 +11,9 @@ public class ElementLoader : MonoBehaviour {
 	/// "ElementLoader" resource exists.
 	/// </summary>
 	public static ElementLoader Find() {
-		GameObject gameObject = Resources.Load("ElementLoader") as GameObject;
+		GameObject prefab = Resources.Load("ElementLoader") as GameObject;
 		
-		return (gameObject != null) ? gameObject.GetComponent<ElementLoader>() : null;
+		return (prefab != null) ? prefab.GetComponent<ElementLoader>() : null;
 	}
 	
 	/// <summary>
