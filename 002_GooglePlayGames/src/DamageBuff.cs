@@ -4,7 +4,7 @@ public class DamageBuff : Buff {
 	
 	MultiGun multiGun;
 	
-	float rate;
+	float baseMultiplier;
 	
 	public static DamageBuff Init (Unit unit) {
 		DamageBuff res = unit.GetComponent<DamageBuff>();
@@ -24,9 +24,9 @@ public class DamageBuff : Buff {
 		}
 		// With no MultiGun in the children, nothing is applied and no timer starts.
 		if (multiGun != null) {
-			// rate holds the previous multiplier, which Release puts back; the rate parameter is
-			// the boosted value.
-			this.rate = multiGun.multiplier;
+			// baseMultiplier holds the previous multiplier, which Release puts back; the rate
+			// parameter is the boosted value.
+			this.baseMultiplier = multiGun.multiplier;
 			multiGun.multiplier = rate;
 			this.timer = time;
 		}
@@ -35,7 +35,7 @@ public class DamageBuff : Buff {
 	
 	protected override void Release () {
 		if (multiGun != null) {
-			multiGun.multiplier = rate;
+			multiGun.multiplier = baseMultiplier;
 		}
 	}
 	

@@ -13,7 +13,7 @@ public class DynamicCamera : PlayerListener {
 	private Vector3 defaultPoint;
 	private float ratio;
 
-	private Vector3 vector;
+	private Vector3 smoothedTurretDirection;
 
 	private void Start () {
 		mapBorder = MapBorder.Find ();
@@ -44,10 +44,10 @@ public class DynamicCamera : PlayerListener {
 			// Zooms out with speed: at full speed with zoomRate 1 the height is twice the default.
 			y += y * zoomRate * movement.currentSpeed / movement.maxSpeed;
 
-			vector = Utils.Vector3Lerp (vector, turretDirection, smooth * deltaTime);
+			smoothedTurretDirection = Utils.Vector3Lerp (smoothedTurretDirection, turretDirection, smooth * deltaTime);
 			// Turning the turret further from forward shifts the view more, from 1 at 0 degrees to
 			// 1.5 at 180 degrees.
-			newPosition += vector * aimRate.Lerp (angle / 180f);
+			newPosition += smoothedTurretDirection * aimRate.Lerp (angle / 180f);
 			newPosition.y = Utils.Lerp (newPosition.y, y, smooth * deltaTime);
 		} else {
 			newPosition.y = defaultPoint.y;
