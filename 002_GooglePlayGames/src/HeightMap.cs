@@ -68,11 +68,11 @@ public class HeightMap : MonoBehaviour
     public float GetHeight(Vector3 point)
     {
         point -= offset;
-        // pr is the x column and pc the z row, each snapped to the nearest sample. Clamping gives
+        // col is the x column and row the z row, each snapped to the nearest sample. Clamping gives
         // points outside the area the border heights.
-        var pr = Mathf.Clamp(Utils.RoundToInt(point.x / step), 0, cols - 1);
-        var pc = Mathf.Clamp(Utils.RoundToInt(point.z / step), 0, rows - 1);
-        var index = pr * rows + pc;
+        var col = Mathf.Clamp(Utils.RoundToInt(point.x / step), 0, cols - 1);
+        var row = Mathf.Clamp(Utils.RoundToInt(point.z / step), 0, rows - 1);
+        var index = col * rows + row;
         return heights[index];
     }
 
