@@ -15,8 +15,8 @@ public class HeightMap : MonoBehaviour
 
     public Vector2 area;
     public float step = 1f;
-    public float height = 100f;
-    public float distance = 200f;
+    public float height = HEIGHT;
+    public float distance = DISTANCE;
     public LayerMask layerMask;
 
     const string TAG = "HeightMap";
