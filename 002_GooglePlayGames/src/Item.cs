@@ -216,8 +216,7 @@ public class Item: MonoBehaviour {
 
 	public static Item Create() {
 		GameObject go = new GameObject("Item");
-		Item item = go.AddComponent<Item>();
-		return item;
+		return go.AddComponent<Item>();
 	}
 
 	/// <summary>
