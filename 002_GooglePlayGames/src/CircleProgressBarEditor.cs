@@ -33,11 +33,11 @@ public class CircleProgressBarEditor: MeshEditor
     sharedMesh.uv1 = UVRotate.RotateUVArowndQuat(uvCenter, sharedMesh.uv1, angle, MeshBuilder.CIRCLE_BAR_LAYER_1_RIGHT_START, MeshBuilder.CIRCLE_BAR_LAYER_1_RIGHT_END);
   }
 
-  void UpdateSize(Vector2 arg)
+  void UpdateSize(Vector2 newSize)
   {
     // Stored even when the mesh is not resized, so RebuildMesh can apply it after creating the
     // mesh.
-    sizeSource = arg;
+    sizeSource = newSize;
 
     var vertices = sharedMesh.vertices;
 
@@ -45,11 +45,11 @@ public class CircleProgressBarEditor: MeshEditor
     // new x, the inner columns keep theirs, and every vertex gets new y.
     if (vertices.Length == 8)
     {
-      vertices[0].x = vertices[1].x = -arg.x / 2f;
-      vertices[6].x = vertices[7].x = arg.x / 2f;
+      vertices[0].x = vertices[1].x = -newSize.x / 2f;
+      vertices[6].x = vertices[7].x = newSize.x / 2f;
 
-      vertices[0].y = vertices[3].y = vertices[4].y = vertices[7].y = -arg.y / 2f;
-      vertices[1].y = vertices[2].y = vertices[5].y = vertices[6].y = arg.y / 2f;
+      vertices[0].y = vertices[3].y = vertices[4].y = vertices[7].y = -newSize.y / 2f;
+      vertices[1].y = vertices[2].y = vertices[5].y = vertices[6].y = newSize.y / 2f;
 
       sharedMesh.vertices = vertices;
 

@@ -193,9 +193,9 @@ public class Item: MonoBehaviour {
 			if(subItemsCache == null){
 				subItemsCache = new List<Item>();
 				foreach(Transform t in goTransform){
-					Item i = t.GetComponent<Item>();
-					if(i != null){
-						subItemsCache.Add(i);
+					Item item = t.GetComponent<Item>();
+					if(item != null){
+						subItemsCache.Add(item);
 					}
 				}
 			}
