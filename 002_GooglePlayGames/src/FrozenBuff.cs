@@ -4,7 +4,7 @@ public class FrozenBuff : MonoBehaviour
 {
 	NavMeshAgent navMeshAgent;
 
-	float speed;
+	float savedSpeed;
 	float timer;
 
 	public static FrozenBuff Init(GameObject gameObject, float time)
@@ -20,7 +20,7 @@ public class FrozenBuff : MonoBehaviour
 		navMeshAgent = GetComponent<NavMeshAgent>();
 		if (navMeshAgent != null)
 		{
-			speed = navMeshAgent.speed;
+			savedSpeed = navMeshAgent.speed;
 			// Speed is forced to 1, not scaled, and the old value is stored for restore.
 			navMeshAgent.speed = 1;
 		}
@@ -38,7 +38,7 @@ public class FrozenBuff : MonoBehaviour
 	public void Remove()
 	{
 		if (navMeshAgent != null)
-			navMeshAgent.speed = speed;
+			navMeshAgent.speed = savedSpeed;
 
 		Destroy(this);
 	}
