@@ -22,12 +22,12 @@ public class LevelsDataConfig : MonoBehaviour
 		foreach(string value in values)
 		{
 			string[] data = value.Split(';');
-			int exp = int.Parse(data[0]);
-			int points = int.Parse(data[1]);
-			Money money = new Money(data[2].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[3]));
-			Money goldMoney = new Money(data[4].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[5]));
+			int level = int.Parse(data[0]);
+			int exp = int.Parse(data[1]);
+			Money reward = new Money(data[2].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[3]));
+			Money repair = new Money(data[4].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[5]));
 			
-			LevelInfo info = new LevelInfo(exp, points, money, goldMoney);
+			LevelInfo info = new LevelInfo(level, exp, reward, repair);
 			
 			levelsData.levels.Add(info);
 		}

@@ -26,26 +26,26 @@ public class MapBorder : AObject {
 		// Ground points under the bottom-left and top-left corners of the screen, at the border's
 		// own height.
 		Vector3 leftBottomPoint = GetPointOnRay (camera.ScreenPointToRay (new Vector3 (0, 0, 0)), gravityCenterPosition.y);
-		Vector3 rightUpPoint = GetPointOnRay (camera.ScreenPointToRay (new Vector3 (0, camera.pixelHeight, 0)), gravityCenterPosition.y);
+		Vector3 leftTopPoint = GetPointOnRay (camera.ScreenPointToRay (new Vector3 (0, camera.pixelHeight, 0)), gravityCenterPosition.y);
 		Vector3 reflectedLeftBottom = leftBottomPoint;
 		// Mirrored about the camera's x to stand for the right edge, assuming a symmetrical view.
 		reflectedLeftBottom.x = location.x + (location.x - leftBottomPoint.x);
 
-		Vector3 reflectedRightTop = rightUpPoint;
-		reflectedRightTop.x = location.x + (location.x - rightUpPoint.x);
+		Vector3 reflectedRightTop = leftTopPoint;
+		reflectedRightTop.x = location.x + (location.x - leftTopPoint.x);
 
 		// Vertical borders
-		if (leftBorder > rightUpPoint.x) {
+		if (leftBorder > leftTopPoint.x) {
 			// Moves the camera by the amount its view edge has crossed the border, keeping the
 			// visible area inside.
-			location.x = leftBorder + (location.x - rightUpPoint.x);
+			location.x = leftBorder + (location.x - leftTopPoint.x);
 		} else if (rightBorder < reflectedRightTop.x) {
 			location.x = rightBorder - (reflectedRightTop.x - location.x);
 		}
 
 		// Horizontal borders
-		if (rightUpPoint.z > topBorder) {
-			location.z = topBorder - (rightUpPoint.z - location.z);
+		if (leftTopPoint.z > topBorder) {
+			location.z = topBorder - (leftTopPoint.z - location.z);
 		} else if (leftBottomPoint.z < bottomBorder) {
 			location.z = bottomBorder + (location.z - leftBottomPoint.z);
 		}

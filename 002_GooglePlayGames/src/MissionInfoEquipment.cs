@@ -40,10 +40,10 @@ public class MissionInfoEquipment : UIScreenElement
 
 	private void OnItemButtonClicked(UIButton button)
 	{
-		int num = itemButtons.IndexOf(button);
+		int index = itemButtons.IndexOf(button);
 		// Items are added in the same order as buttons, so the button index picks the matching
 		// item.
-		Item item = items[num];
+		Item item = items[index];
 		armory.Init(item);
 		screen.Show("Armory");
 	}
@@ -58,49 +58,49 @@ public class MissionInfoEquipment : UIScreenElement
 
 	private void SetupContent(UIButton button, bool disabled, string message, Texture icon, int state, Color color)
 	{
-		UICMissioninfoItem uICMissioninfoItem = (button as UIButtonCustom).content as UICMissioninfoItem;
+		UICMissioninfoItem content = (button as UIButtonCustom).content as UICMissioninfoItem;
 		button.disable = disabled;
-		uICMissioninfoItem.title = message;
-		uICMissioninfoItem.icon = icon;
-		uICMissioninfoItem.state = state;
-		uICMissioninfoItem.titleColor = color;
+		content.title = message;
+		content.icon = icon;
+		content.state = state;
+		content.titleColor = color;
 	}
 
 	private void SetupItem(UIButton button, Item recommendedItem, int recommendedItemGrade, Item equippedItem, int equippedItemGrade)
 	{
-		UICMissioninfoItem uICMissioninfoItem = (button as UIButtonCustom).content as UICMissioninfoItem;
-		string commonDataByKey = LocalizationManager.GetCommonDataByKey("level_short_text").title;
+		UICMissioninfoItem content = (button as UIButtonCustom).content as UICMissioninfoItem;
+		string levelPrefix = LocalizationManager.GetCommonDataByKey("level_short_text").title;
 		button.disable = true;
-		uICMissioninfoItem.icon = equippedItem.preview.icon;
-		uICMissioninfoItem.state = 0;
-		uICMissioninfoItem.titleColor = Game.GreenColor;
+		content.icon = equippedItem.preview.icon;
+		content.state = 0;
+		content.titleColor = Game.GreenColor;
 		// A higher tier counts as sufficient whatever its grade, so only the equipped grade is
 		// shown.
 		if (equippedItem.order > recommendedItem.order)
 		{
-			string message = $"{commonDataByKey}{equippedItemGrade}";
+			string message = $"{levelPrefix}{equippedItemGrade}";
 			SetupContent(button, true, message, equippedItem.preview.icon, 0, Game.GreenColor);
 		}
 		else if (equippedItem.order == recommendedItem.order)
 		{
-			string message2 = $"{commonDataByKey}{equippedItemGrade}/{recommendedItemGrade}";
+			string message = $"{levelPrefix}{equippedItemGrade}/{recommendedItemGrade}";
 			if (equippedItemGrade >= recommendedItemGrade)
 			{
-				SetupContent(button, true, message2, recommendedItem.preview.icon, 0, Game.GreenColor);
+				SetupContent(button, true, message, recommendedItem.preview.icon, 0, Game.GreenColor);
 			}
 			else
 			{
-				SetupContent(button, false, message2, recommendedItem.preview.icon, 1, Game.RedColor);
+				SetupContent(button, false, message, recommendedItem.preview.icon, 1, Game.RedColor);
 			}
 		}
 		else
 		{
-			string message3 = $"{commonDataByKey}{recommendedItemGrade}";
-			SetupContent(button, false, message3, recommendedItem.preview.icon, 1, Game.RedColor);
+			string message = $"{levelPrefix}{recommendedItemGrade}";
+			SetupContent(button, false, message, recommendedItem.preview.icon, 1, Game.RedColor);
 		}
 		// State 1 marks a lacking slot and 0 a sufficient one, so this sum is the count of lacking
 		// slots reported to listeners.
-		recommendedItems += uICMissioninfoItem.state;
+		recommendedItems += content.state;
 	}
 
 	private void SetupItems()
@@ -109,20 +109,20 @@ public class MissionInfoEquipment : UIScreenElement
 		// would accumulate.
 		recommendedItems = 0;
 		items.Clear();
-		int num = 0;
+		int buttonIndex = 0;
 		foreach (MissionEquipment equipmentItem in mission.equipmentItems)
 		{
-			Item item = shopData.FindItem(equipmentItem.itemName);
-			Item item2 = shopData.FindItem(playerInfo.GetEquippedItemByType(item.equipAction.itemType));
-			items.Add(item);
+			Item recommendedItem = shopData.FindItem(equipmentItem.itemName);
+			Item equippedItem = shopData.FindItem(playerInfo.GetEquippedItemByType(recommendedItem.equipAction.itemType));
+			items.Add(recommendedItem);
 			// The mission must list no more items than there are buttons.
-			UIButton button = itemButtons[num];
-			int itemGrade = equipmentItem.itemGrade;
+			UIButton button = itemButtons[buttonIndex];
+			int recommendedGrade = equipmentItem.itemGrade;
 			// Upgrade level is zero-based but mission grades are one-based, so level 2 shows and
 			// compares as grade 3.
-			int itemGrade2 = item2.upgrades.level + 1;
-			SetupItem(button, item, itemGrade, item2, itemGrade2);
-			num++;
+			int equippedGrade = equippedItem.upgrades.level + 1;
+			SetupItem(button, recommendedItem, recommendedGrade, equippedItem, equippedGrade);
+			buttonIndex++;
 		}
 		OnRecommendedItemsChanged();
 	}
