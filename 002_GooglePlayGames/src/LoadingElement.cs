@@ -12,9 +12,9 @@ public class LoadingElement : MonoBehaviour {
 	}
 	
 	public LoadingElement Instantiate (Vector3 position, Quaternion rotation) {
-		GameObject obj = (GameObject)Instantiate(gameObject, position, rotation);
+		GameObject clone = (GameObject)Instantiate(gameObject, position, rotation);
 		// Keeps the prefab's name, without the "(Clone)" suffix Unity adds.
-		obj.name = gameObject.name;
-		return obj.GetComponent<LoadingElement>();
+		clone.name = gameObject.name;
+		return clone.GetComponent<LoadingElement>();
 	}
 }

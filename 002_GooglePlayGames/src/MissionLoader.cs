@@ -44,8 +44,8 @@ public class MissionLoader : MonoBehaviour {
 	
 	private void OnObjectSpawnerLoaded(ElementLoader elementLoader, LoadingElement loadingElement) {
 		elementLoader.onObjectSpawnerLoaded -= OnObjectSpawnerLoaded;
-		LoadingElement objSpanwer = loadingElement.Instantiate(Vector3.zero, Quaternion.identity);
-		objSpanwer.onLoadedIntoScene += OnObjectSpawnerLoadedIntoScene;
+		LoadingElement objectSpawner = loadingElement.Instantiate(Vector3.zero, Quaternion.identity);
+		objectSpawner.onLoadedIntoScene += OnObjectSpawnerLoadedIntoScene;
 	}
 	
 	private void OnObjectSpawnerLoadedIntoScene(LoadingElement objectSpawner) {

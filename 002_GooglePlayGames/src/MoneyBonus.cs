@@ -19,8 +19,8 @@ public class MoneyBonus : Bonus {
 			return Mathf.RoundToInt(target.armor.health * rate);
 		}
 		
-		BonusSpawnerByID bss = dropper.GetComponent<BonusSpawnerByID>();
-		if(bss != null)
+		BonusSpawnerByID spawner = dropper.GetComponent<BonusSpawnerByID>();
+		if(spawner != null)
 		{
 			return rate;
 		}

@@ -11,10 +11,10 @@ public class OilBonus : Bonus
 	
 	protected override float GetCount(GameObject dropper, float rate)
 	{
-		Truck target = dropper.GetComponent<Truck>();
-		if(target != null)
+		Truck truck = dropper.GetComponent<Truck>();
+		if(truck != null)
 		{
-			return target.tankVolume;
+			return truck.tankVolume;
 		}
 		
 		return rate;

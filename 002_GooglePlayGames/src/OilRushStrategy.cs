@@ -52,10 +52,10 @@ public class OilRushStrategy : AObject
 		float advantage = Mathf.NegativeInfinity;
 		foreach (ControlPoint controlPoint in refuelPoints)
 		{
-			float tmp = controlPoint.GetAdvantage(fraction, point);
-			if (tmp > advantage)
+			float pointAdvantage = controlPoint.GetAdvantage(fraction, point);
+			if (pointAdvantage > advantage)
 			{
-				advantage = tmp;
+				advantage = pointAdvantage;
 				result = controlPoint.GetLocation();
 			}
 		}
@@ -71,10 +71,10 @@ public class OilRushStrategy : AObject
 		float advantage = Mathf.NegativeInfinity;
 		foreach (ControlPoint controlPoint in escapePoints)
 		{
-			float tmp = controlPoint.GetAdvantage(fraction, point);
-			if (tmp > advantage)
+			float pointAdvantage = controlPoint.GetAdvantage(fraction, point);
+			if (pointAdvantage > advantage)
 			{
-				advantage = tmp;
+				advantage = pointAdvantage;
 				result = controlPoint.GetLocation();
 			}
 		}

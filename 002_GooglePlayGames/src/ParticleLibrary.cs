@@ -35,8 +35,8 @@ public class ParticleLibrary : MonoBehaviour
     {
         get
         {
-            var ggo = GameObject.FindGameObjectWithTag(TAG);
-            return ggo != null ? ggo.GetComponent<ParticleLibrary>() : null;
+            var libraryObject = GameObject.FindGameObjectWithTag(TAG);
+            return libraryObject != null ? libraryObject.GetComponent<ParticleLibrary>() : null;
         }
     }
 
