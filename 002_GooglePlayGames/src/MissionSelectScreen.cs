@@ -111,8 +111,8 @@ public class MissionSelectScreen : UIScreenElement {
 		screen.Back();
 	}
 
-	private void ShowControls(bool flag) {
-		titleText.show = cancelMission.show = acceptMission.show = reward.show = taskText.show = flag;
+	private void ShowControls(bool visible) {
+		titleText.show = cancelMission.show = acceptMission.show = reward.show = taskText.show = visible;
 	}
 
 	public override void ViewDidAppear() {

@@ -18,7 +18,7 @@ public class MissionsAchievement : Achievement
     }
   }
 
-  private void OnScenarioFinished(Scenario scenario, bool arg)
+  private void OnScenarioFinished(Scenario scenario, bool complete)
   {
     scenario.onFinished -= OnScenarioFinished;
 
