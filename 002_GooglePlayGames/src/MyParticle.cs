@@ -7,17 +7,17 @@ public class MyParticle : MonoBehaviour
 {
     public string particleName = string.Empty;
 
-    ParticleEmitter currentParticleEmmiter;
+    ParticleEmitter emitter;
 
     void Awake()
     {
         // The emitter is looked up once; it must exist at Awake.
-        currentParticleEmmiter = gameObject.particleEmitter;
+        emitter = gameObject.particleEmitter;
     }
 
     public void Emit(EmitterSettings settings)
     {
-        currentParticleEmmiter.Emit(
+        emitter.Emit(
             settings.point, 
             settings.velocity, 
             settings.size, 
