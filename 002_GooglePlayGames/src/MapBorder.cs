@@ -60,8 +60,7 @@ public class MapBorder : AObject {
 		float x = ((y - origin.y) * direction.x / direction.y) + origin.x;
 		float z = ((y - origin.y) * direction.z / direction.y) + origin.z;
 
-		Vector3 interPoint = new Vector3 (x, y, z);
-		return interPoint;
+		return new Vector3 (x, y, z);
 	}
 
 	private void OnDrawGizmosSelected () {
