@@ -61,16 +61,16 @@ public class MyEmitter : MonoBehaviour
     }
 
     /// <summary>
-    /// Each axis is uniform in [-arg, arg]: velocity (0,2,0) with rndVelocity (1,0,1) gives x and z
+    /// Each axis is uniform in [-spread, spread]: velocity (0,2,0) with rndVelocity (1,0,1) gives x and z
     /// in [-1,1] and y exactly 2.
     /// </summary>
-    private Vector3 VectorRandom(Vector3 arg)
+    private Vector3 VectorRandom(Vector3 spread)
     {
         return new Vector3()
         {
-            x = UnityEngine.Random.Range(-arg.x, arg.x),
-            y = UnityEngine.Random.Range(-arg.y, arg.y),
-            z = UnityEngine.Random.Range(-arg.z, arg.z),
+            x = UnityEngine.Random.Range(-spread.x, spread.x),
+            y = UnityEngine.Random.Range(-spread.y, spread.y),
+            z = UnityEngine.Random.Range(-spread.z, spread.z),
         };
     }
 }
