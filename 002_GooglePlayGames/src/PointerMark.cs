@@ -18,9 +18,9 @@ public class PointerMark : AObject
 	/// </summary>
 	public PointerMark Instantiate(Vector3 position, Quaternion rotation)
 	{
-		GameObject obj = SceneResources.Pop(gameObject, position, rotation);
-		obj.SetActiveRecursively(true);
-		return obj.GetComponent<PointerMark>();
+		GameObject instance = SceneResources.Pop(gameObject, position, rotation);
+		instance.SetActiveRecursively(true);
+		return instance.GetComponent<PointerMark>();
 	}
 	
 	public void Remove()

@@ -24,15 +24,15 @@ public class RobotSkin: MonoBehaviour {
 	/// compared exactly and are case-sensitive.
 	/// </summary>
 	public void SwitchSkin(List<string> equippedParts) {
-		foreach(RobotSkinObject obj in parts)
-			obj.show = false;
+		foreach(RobotSkinObject part in parts)
+			part.show = false;
 		// A null list shows the default set, while an empty list leaves every part hidden.
 		if (equippedParts == null)
 			equippedParts = new List<string>(defaultParts);
-		foreach(RobotSkinObject obj in parts)
+		foreach(RobotSkinObject part in parts)
 			foreach(string curPart in equippedParts)
-				if (obj.name.Equals(curPart))
-					obj.show = true;
+				if (part.name.Equals(curPart))
+					part.show = true;
 	}
 
 	[Serializable]

@@ -16,12 +16,12 @@ public class RocketLauncher : Weapon
     {
         if (ready)
         {
-            Transform p = points[(points.Length - rocketsMountCount) % points.Length];
+            Transform point = points[(points.Length - rocketsMountCount) % points.Length];
 
             float dmg = damage/(points.Length>0 ? points.Length : 1);
-            Rocket rs = mount.Instantiate(p.position, p.rotation, dmg) as Rocket;
+            Rocket rocket = mount.Instantiate(point.position, point.rotation, dmg) as Rocket;
 
-			rs.Launch();
+			rocket.Launch();
             base.Fire();
             rocketsMountCount--;
             if (rocketsMountCount > 0)

@@ -21,8 +21,8 @@ public class SawThrower : Weapon
 	
 	public void Launch()
 	{
-		SawMount s = mount.Instantiate(point.position, point.rotation, damage) as SawMount;
-        s.onRemove += OnMountRemove;
+		SawMount saw = mount.Instantiate(point.position, point.rotation, damage) as SawMount;
+        saw.onRemove += OnMountRemove;
         Reload();
 	}
 

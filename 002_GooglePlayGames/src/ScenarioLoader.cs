@@ -14,8 +14,8 @@ public class ScenarioLoader : MonoBehaviour {
 	public static ScenarioLoader current {
 		get {
 			// Looked up by tag on every access; returns null when no object carries the tag.
-			GameObject obj = GameObject.FindWithTag("Scenario");
-			return obj != null ? obj.GetComponent<ScenarioLoader>() : null;
+			GameObject scenarioObject = GameObject.FindWithTag("Scenario");
+			return scenarioObject != null ? scenarioObject.GetComponent<ScenarioLoader>() : null;
 		}
 	}
 
