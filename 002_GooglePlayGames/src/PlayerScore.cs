@@ -95,10 +95,10 @@ public class PlayerScore : PlayerListener
         if (fragType == FragsController.FragType.Unit) this.kills++;
     }
 
-    private void OnScenarioFinished(Scenario scenario, bool flag)
+    private void OnScenarioFinished(Scenario scenario, bool success)
     {
         // A win after the mission has already ended (the unit died) is not counted.
-        if (flag && !this.completed)
+        if (success && !this.completed)
         {
             Metrics.MissionComplete(this.currentMission.name, this.playerInfo.level.value, scenario.timer.current, this.playerInfo.playerType);
 
@@ -106,7 +106,7 @@ public class PlayerScore : PlayerListener
             this.Invoke("CollectBonuses", 1.5f);
         }
 
-        this.Complete(flag);
+        this.Complete(success);
     }
 
     /// <summary>
@@ -128,12 +128,12 @@ public class PlayerScore : PlayerListener
     /// Both a scenario finish and player death call this; the first call sets status and schedules
     /// End, later calls are ignored.
     /// </summary>
-    private void Complete(bool flag)
+    private void Complete(bool success)
     {
-        Debug.Log("complete " + flag);
+        Debug.Log("complete " + success);
         if (this.completed) return;
         this.completed = true;
-        this.status = flag;
+        this.status = success;
 
         // Without a mission no end screen or rewards are scheduled.
         if (this.currentMission != null) this.Invoke("End", DELAY);

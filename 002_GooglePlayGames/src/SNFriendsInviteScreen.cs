@@ -15,8 +15,8 @@ public class SNFriendsInviteScreen : UIScreenElement {
 	/// <summary>
 	/// true shows the post-success text; false shows the failure text with a connection hint.
 	/// </summary>
-	public void Init(bool arg) {
-		if (arg) {
+	public void Init(bool success) {
+		if (success) {
 			mainText.text = LocalizationManager.GetCommonDataByKey("sn_friendsinvitescreen_posttext_succ").title;
 			infoText.text = LocalizationManager.GetCommonDataByKey("sn_friendsinvitescreen_postinfo").title;
 		} else {

@@ -70,9 +70,9 @@ public class SNGiftScreen : UIScreenElement {
 		if (timer >= 1.0f) { timer = 0.0f; UpdateGiftInfo(); }
 	}
 
-	private void OnDidLogin(bool arg) {
+	private void OnDidLogin(bool success) {
 		snManager.onDidLogin -= OnDidLogin;
-		if (arg) { screen.Show("Friends"); }
+		if (success) { screen.Show("Friends"); }
 	}
 
 	private void UpdateGiftInfo() {

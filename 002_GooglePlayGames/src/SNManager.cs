@@ -178,8 +178,8 @@ public class SNManager : MonoBehaviour {
 		FB.Logout();
 	}
 	
-	private void OnDidLogin(bool arg) {
-		if (onDidLogin != null) { onDidLogin(arg); }
+	private void OnDidLogin(bool success) {
+		if (onDidLogin != null) { onDidLogin(success); }
 	}
 
 	private SocialUser GetUserRecordData(Dictionary<string, object> data) {

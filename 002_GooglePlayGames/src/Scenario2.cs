@@ -12,7 +12,7 @@ public class Scenario2 : AObject
     {
         scenarioDelegate.onFinished += OnScenarioDelegateonFinished;
     }
-    private void OnScenarioDelegateonFinished(ScenarioDelegate del, bool flag)
+    private void OnScenarioDelegateonFinished(ScenarioDelegate del, bool success)
     {
         complete = true;
     }

@@ -19,10 +19,10 @@ public abstract class ScenarioDelegate : MonoBehaviour
     {
 
     }
-    protected void Finish(bool flag)
+    protected void Finish(bool success)
     {
         if (onFinished != null)
-            onFinished(this, flag);
+            onFinished(this, success);
     }
     public event Action<ScenarioDelegate, bool> onFinished;
 }
