@@ -8,7 +8,7 @@ public class ScenarioDelegateBaseAssault : ScenarioDelegate
     public AssaultScenatioView view;
     public ObjectiveBonus objectiveBonus;
 
-    private int objective;
+    private int completedObjectives;
     private int objectives;
 
     /// <summary>
@@ -26,15 +26,15 @@ public class ScenarioDelegateBaseAssault : ScenarioDelegate
     }
     public override void UpdateDelegate()
     {
-        Debug.Log(string.Format("objective {0}, objectives {1}, enemies {2}", objective, objectives, fraction.enemy.limit));
-        if (objective == objectives && fraction.enemy.limit == 0)
+        Debug.Log(string.Format("objective {0}, objectives {1}, enemies {2}", completedObjectives, objectives, fraction.enemy.limit));
+        if (completedObjectives == objectives && fraction.enemy.limit == 0)
         {
             Finish(true);
         }
     }
-    private void OnObjectiveCompleted(ObjectivePoint obj)
+    private void OnObjectiveCompleted(ObjectivePoint objective)
     {
         // The count is incremented before display, so the view shows 1 after the first completion.
-        view.SetObjective(++objective);
+        view.SetObjective(++completedObjectives);
     }
 }

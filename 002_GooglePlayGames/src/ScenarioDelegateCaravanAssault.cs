@@ -16,12 +16,12 @@ public class ScenarioDelegateCaravanAssault : ScenarioDelegate
     {
         foreach (ScenarioEvent ev in scenarioData.events)
         {
-            SpawnScenarioEvent sse = ev as SpawnScenarioEvent;
-            if (sse != null)
+            SpawnScenarioEvent spawnEvent = ev as SpawnScenarioEvent;
+            if (spawnEvent != null)
             {
-                waves = sse.waves.Length;
+                waves = spawnEvent.waves.Length;
                 view.SetGoal(trucksCount, waves);
-                sse.onWaveStarted += OnWaveStarted;
+                spawnEvent.onWaveStarted += OnWaveStarted;
                 return;
             }
         }
@@ -41,7 +41,7 @@ public class ScenarioDelegateCaravanAssault : ScenarioDelegate
             Finish(false);
         }
     }
-    private void OnWaveStarted(SpawnScenarioEvent arg1, int arg2)
+    private void OnWaveStarted(SpawnScenarioEvent spawnScenarioEvent, int waveIndex)
     {
         view.SetWave(++wave);
     }

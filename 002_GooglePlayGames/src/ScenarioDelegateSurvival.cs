@@ -35,7 +35,7 @@ public class ScenarioDelegateSurvival : ScenarioDelegate {
         }
     }
 
-    private void OnWaveStarted(SpawnScenarioEvent arg1, int arg2) {
+    private void OnWaveStarted(SpawnScenarioEvent spawnScenarioEvent, int waveIndex) {
         // Pre-increment shows waves as 1-based: the first start displays 1.
         view.SetWave(++wave);
     }
