@@ -50,18 +50,18 @@ public class ProgressCache
     private static Dictionary<string, double> ParseAchievements(string data)
     {
         Dictionary<string, double> dictionary = new Dictionary<string, double>();
-        string[] array1, array2;
+        string[] pairs, keyAndValue;
 
         // The trailing ';' leaves an empty last element, skipped by the length check along with
         // any malformed pair.
-        array1 = data.Split(ELEMENT_SEPARATOR);
-        foreach (string pair in array1)
+        pairs = data.Split(ELEMENT_SEPARATOR);
+        foreach (string pair in pairs)
         {
-            array2 = pair.Split(VALUE_SEPARATOR);
+            keyAndValue = pair.Split(VALUE_SEPARATOR);
             // Add throws on a repeated id; saved strings come from a dictionary, so their ids are
             // unique.
-            if (array2.Length == 2)
-                dictionary.Add(array2[0], System.Double.Parse(array2[1]));
+            if (keyAndValue.Length == 2)
+                dictionary.Add(keyAndValue[0], System.Double.Parse(keyAndValue[1]));
         }
 
         return dictionary;
@@ -115,14 +115,14 @@ public class ProgressCache
     private static Dictionary<string, long> ParseLeaderboards(string data)
     {
         Dictionary<string, long> dictionary = new Dictionary<string, long>();
-        string[] array1, array2;
+        string[] pairs, keyAndValue;
 
-        array1 = data.Split(ELEMENT_SEPARATOR);
-        foreach (string pair in array1)
+        pairs = data.Split(ELEMENT_SEPARATOR);
+        foreach (string pair in pairs)
         {
-            array2 = pair.Split(VALUE_SEPARATOR);
-            if (array2.Length == 2)
-                dictionary.Add(array2[0], System.Int64.Parse(array2[1]));
+            keyAndValue = pair.Split(VALUE_SEPARATOR);
+            if (keyAndValue.Length == 2)
+                dictionary.Add(keyAndValue[0], System.Int64.Parse(keyAndValue[1]));
         }
 
         return dictionary;

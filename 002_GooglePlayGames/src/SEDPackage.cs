@@ -23,18 +23,18 @@ public class SEDPackage
 
 		if (dict != null)
 		{
-			var list1 = dict["spawners"] as List<object>;
+			var spawnersData = dict["spawners"] as List<object>;
 
-			if (list1 != null)
-				spawners = SEDSpawner.DeserializeArray(list1);
+			if (spawnersData != null)
+				spawners = SEDSpawner.DeserializeArray(spawnersData);
 			if (dict.ContainsKey("unitLimit"))
 				unitLimit = int.Parse(dict["unitLimit"].ToString());
 			if (dict.ContainsKey("bonuses"))
 			{
-				var list2 = dict["bonuses"] as List<object>;
+				var bonusesData = dict["bonuses"] as List<object>;
 
-				if (list2 != null)
-					bonuses = SEDBonus.DeserializeArray(list2);
+				if (bonusesData != null)
+					bonuses = SEDBonus.DeserializeArray(bonusesData);
 			}
 			else bonuses = new SEDBonus[0];
 		}

@@ -49,12 +49,12 @@ public class SNGiftManager : MonoBehaviour {
 	/// </summary>
 	public SNGiftLevel level {
 		get {
-			var _level = levels[0];
+			var result = levels[0];
 			for (int i = 0; i < levels.Count; i++) {
 				var level = levels[i];
-				if (snManager.friendsCount >= level.friendsCount) { _level = level; }
+				if (snManager.friendsCount >= level.friendsCount) { result = level; }
 			}
-			return _level;
+			return result;
 		}
 	}
 	
@@ -76,10 +76,10 @@ public class SNGiftManager : MonoBehaviour {
 		// Cumulative pick: with chances 0.5 and 0.3, a roll of 0.6 picks the second; a roll of 0.8
 		// or more picks nothing, so chances below 1 in total can give no gift.
 		float value = UnityEngine.Random.value;
-		float cur = 0.0f;
+		float cumulativeChance = 0.0f;
 		foreach (var drop in drops) {
-			cur += drop.chance;
-			if (cur > value) {
+			cumulativeChance += drop.chance;
+			if (cumulativeChance > value) {
 				return drop.gift;
 			}
 		}

@@ -94,7 +94,7 @@ public class SNManager : MonoBehaviour {
 		// Counts only friends whose entry has "installed"; on error the previous count remains.
 		// Only the first page of results is counted.
 		FB.API("/me/friends?fields=installed", Facebook.HttpMethod.GET, fbResult => {
-			int tmpCount = 0;
+			int installedCount = 0;
 			if (!string.IsNullOrEmpty(fbResult.Error)) {
 				Debug.LogError("Facebook error: " + fbResult.Error);
 			} else {
@@ -102,9 +102,9 @@ public class SNManager : MonoBehaviour {
 				var data = friends["data"] as List<object>;
 				for (int i = 0; i < data.Count; i++) {
 					var item = data[i] as Dictionary<string, object>;
-					if (item.ContainsKey("installed")) { tmpCount++; }
+					if (item.ContainsKey("installed")) { installedCount++; }
 				}
-				friendsCount = tmpCount;
+				friendsCount = installedCount;
 			}
 		}, null);
 	}
