@@ -13,7 +13,7 @@ public class SNGiftMoney : SNGift
 		get
 		{
 			// Scales with player level: level 7 with multiplier 1.5 gives 10.5, rounded to 10.
-			return Mathf.RoundToInt((float)base.playerInfo.level.value * this.multiplier);
+			return Mathf.RoundToInt(base.playerInfo.level.value * this.multiplier);
 		}
 	}
 
