@@ -14,7 +14,7 @@ public class RotationBox : AObject {
 	void Start () {
 		// Maps maxAngle onto the accelerometer range: a maxAngle of 10 lets the input go up to
 		// 0.111, which the 90 factor turns back into 10 degrees.
-		ratio = 1f/90f * maxAngle;
+		ratio = 1f/ANGLE * maxAngle;
 	}
 	
 	void LateUpdate () {
