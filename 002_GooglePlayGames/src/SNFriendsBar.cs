@@ -30,16 +30,16 @@ public class SNFriendsBar : UIToggleSet {
 	public void Setup(SocialUser[] items) {
 		this.items = items;
 		for (int i = 0; i < tabs.Count; i++) {
-			UIToggle item = tabs[i];
+			UIToggle tab = tabs[i];
 			SNFriendView itemView = views[i];
 			// Slots past the page's items are hidden and their icon reset, clearing the last
 			// page's leftovers.
 			if (i >= items.Length) {
-				item.show = false;
+				tab.show = false;
 				itemView.show = false;
 				itemView.iconIndicator.SetState(0);
 			} else {
-				item.show = true;
+				tab.show = true;
 				SocialUser model = items[i];
 				itemView.SetupView(model);
 			}
