@@ -25,7 +25,7 @@ public class SlowingBuff : MonoBehaviour
 		}
 	}
 
-	void OnTargetHit(Target obj)
+	void OnTargetHit(Target target)
 	{
 		// Saves the default only when not already slowed, so repeated hits never store the slowed
 		// speed as default.

@@ -13,7 +13,7 @@ public class StartScreen : UIScreenElement
 		anim.onFinished += OnAnimFinished;
 	}
 	
-	void OnAnimFinished(UIAnimation a)
+	void OnAnimFinished(UIAnimation uiAnimation)
 	{
 		screen.Show("Game");
 	}

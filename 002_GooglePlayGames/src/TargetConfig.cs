@@ -33,7 +33,7 @@ public class TargetConfig : MonoBehaviour
 		Init();
 	}
 
-	private void OnTargetRemoved (Target obj)
+	private void OnTargetRemoved (Target target)
 	{
 		configValue = defaultValue;
 	}

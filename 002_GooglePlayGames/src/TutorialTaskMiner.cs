@@ -70,7 +70,7 @@ public class TutorialTaskMiner : TutorialTask {
 
     }
     
-    private void OnPlayerTriggerEnter(ScenarioTrigger obj) {
+    private void OnPlayerTriggerEnter(ScenarioTrigger trigger) {
         isInsideTriggerArea = true;
         // Snapshot taken on entry; re-entering resets it.
         lastItemAmmoCount = item.ammo.count;
@@ -79,7 +79,7 @@ public class TutorialTaskMiner : TutorialTask {
         if (screen != null) screen.ShowState(TutorialScreen.Type.Mine);
     }
 
-    private void OnPlayerTriggerExit(ScenarioTrigger obj) {
+    private void OnPlayerTriggerExit(ScenarioTrigger trigger) {
         isInsideTriggerArea = false;
         pointerMark.show = true;
         if (screen != null) screen.ShowState(TutorialScreen.Type.Default);

@@ -13,7 +13,7 @@ public class TutorialTaskMoveToPoint : TutorialTask {
         playerTrigger.onEnter += OnPlayerTriggerEnter;
     }
 
-    private void OnPlayerTriggerEnter(ScenarioTrigger obj) {
+    private void OnPlayerTriggerEnter(ScenarioTrigger trigger) {
         playerTrigger.onEnter -= OnPlayerTriggerEnter;
         Complete();
     }
