@@ -8,9 +8,9 @@ public class SkillMount : AObject
 	{
 		// Objects come from the SceneResources pool, so OnEnable runs on each reuse and must reset
 		// state.
-		var gameObject = SceneResources.Pop(this.gameObject, position, rotation);
-		gameObject.gameObject.SetActiveRecursively(true);
-		return gameObject.GetComponent<SkillMount>();
+		var instance = SceneResources.Pop(this.gameObject, position, rotation);
+		instance.gameObject.SetActiveRecursively(true);
+		return instance.GetComponent<SkillMount>();
 	}
 
 	public void Remove()

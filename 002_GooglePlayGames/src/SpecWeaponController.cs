@@ -26,8 +26,8 @@ public class SpecWeaponController : MonoBehaviour
 		get
 		{
 			// Searches by object name on every access, so the object must keep that name.
-			var obj = GameObject.Find("SpecWeaponController");
-			return obj != null ? obj.GetComponent<SpecWeaponController>() : null;
+			var go = GameObject.Find("SpecWeaponController");
+			return go != null ? go.GetComponent<SpecWeaponController>() : null;
 		}
 	}
 

@@ -33,10 +33,10 @@ public class Spurn : AObject
 	{
 		if (!target.gameObject.active) return;
 		
-		Hitable h = (Hitable)target.GetComponent(typeof(Hitable));
-		if (h != null)
+		Hitable hitable = (Hitable)target.GetComponent(typeof(Hitable));
+		if (hitable != null)
 		{			
-			collision.Apply(h);
+			collision.Apply(hitable);
 			if (effect != null)
 			{
 				effect.Instantiate(position, rotation);
@@ -53,10 +53,10 @@ public class Spurn : AObject
 	
 	private void SetDamage()
 	{
-		SimpleDamage sd = collision as SimpleDamage;
-		if (sd != null)
+		SimpleDamage simpleDamage = collision as SimpleDamage;
+		if (simpleDamage != null)
 		{
-			sd.damage = multiGun.use.power/2f;
+			simpleDamage.damage = multiGun.use.power/2f;
 		}
 	}
 }

@@ -24,9 +24,9 @@ public class StageScreenPoint : AObject {
 	
 		this.mission = mission;
 		if (mapButton == null) {
-			GameObject obj = (GameObject)Instantiate(mapButtonPrefab, position, rotation);
-			obj.transform.parent = screen.transform;
-			mapButton = obj.GetComponent<MapButton>();
+			GameObject buttonObject = (GameObject)Instantiate(mapButtonPrefab, position, rotation);
+			buttonObject.transform.parent = screen.transform;
+			mapButton = buttonObject.GetComponent<MapButton>();
 			mapButton.button.Register();
 			mapButton.button.onClicked += OnButtonClicked;
 			mapButton.Init(mission);

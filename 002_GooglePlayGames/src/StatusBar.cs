@@ -33,8 +33,8 @@ public class StatusBar : MonoBehaviour {
 	public int level {
 		set {
 			if (levelText != null) {
-				string type = LocalizationManager.GetCommonDataByKey("level_text").title;
-				levelText.text = string.Format("{0}{1}", type, value);
+				string title = LocalizationManager.GetCommonDataByKey("level_text").title;
+				levelText.text = string.Format("{0}{1}", title, value);
 			}
 		}
 	}

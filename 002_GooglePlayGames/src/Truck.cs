@@ -62,12 +62,12 @@ public class Truck: Unit {
 	/// empty.
 	/// </summary>
 	public float UnloadTank() {
-		float tempVolume = tankVolume;
-		if (tempVolume > 0) {
+		float unloadedVolume = tankVolume;
+		if (unloadedVolume > 0) {
 			unloadTankEffect.Instantiate(position, rotation);
 			ResetTank();
 		}
-		return tempVolume;
+		return unloadedVolume;
 	}
 
 	void ResetTank() {
