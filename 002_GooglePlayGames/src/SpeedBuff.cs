@@ -5,7 +5,7 @@ public class SpeedBuff : Buff {
 	private Movement movement;
 	private float speedDelta;
 	private List <AnimationState> runStates = new List <AnimationState> ();
-	private List <float> runStatesDelta = new List <float> ();
+	private List <float> runStatesBaseSpeed = new List <float> ();
 	private bool locked = false;
 
 	public static SpeedBuff Init (Unit unit) {
@@ -51,7 +51,7 @@ public class SpeedBuff : Buff {
 				foreach (AnimationState state in animation) {
 					if (state.clip.name == "Run") {
 						runStates.Add (state);
-						runStatesDelta.Add (state.speed);
+						runStatesBaseSpeed.Add (state.speed);
 					}
 				}
 			}
@@ -71,7 +71,7 @@ public class SpeedBuff : Buff {
 		}
 
 		for (int i = 0; i < runStates.Count; i++) {
-			runStates[i].speed = runStatesDelta[i];
+			runStates[i].speed = runStatesBaseSpeed[i];
 		}
 
 		speedDelta = 0f;

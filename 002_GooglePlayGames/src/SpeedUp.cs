@@ -6,7 +6,7 @@ using UnityEngine;
 public class SpeedUp : PowerUp
 {
     private RallyPointMovement movement;
-    private float defaultSpeedValue;
+    private float defaultMaxSpeedValue;
     private float defaultMinSpeedValue;
 
     public float speedUpRate = 1.0f;
@@ -25,7 +25,7 @@ public class SpeedUp : PowerUp
 
         if (this.movement != null)
         {
-            this.defaultSpeedValue = this.movement.movementSpeed.max;
+            this.defaultMaxSpeedValue = this.movement.movementSpeed.max;
             this.defaultMinSpeedValue = this.movement.movementSpeed.min;
             // Example: rate 1.5 turns a range of 2 to 4 into 3 to 6.
             this.movement.movementSpeed.min *= this.speedUpRate;
@@ -40,7 +40,7 @@ public class SpeedUp : PowerUp
         if (this.movement != null)
         {
             this.movement.movementSpeed.min = this.defaultMinSpeedValue;
-            this.movement.movementSpeed.max = this.defaultSpeedValue;
+            this.movement.movementSpeed.max = this.defaultMaxSpeedValue;
         }
     }
 }
