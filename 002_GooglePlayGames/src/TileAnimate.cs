@@ -24,7 +24,7 @@ public class TileAnimate : MonoBehaviour
 	private void Start()
 	{
 		// E.g. size 4 gives tiles a quarter of the texture wide and high.
-		this.tile = 1f / (float)this.size;
+		this.tile = 1f / this.size;
 		if (this.material != null)
 		{
 			// Changes the shared material asset, so every user of it is affected.
