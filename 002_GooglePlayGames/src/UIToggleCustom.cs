@@ -45,9 +45,9 @@ public class UIToggleCustom : UIToggle
 
   }
 
-  protected void SetVisible(bool flag)
+  protected void SetVisible(bool visible)
   {
-    if (flag)
+    if (visible)
     {
       SetContent(contentState);
     }

@@ -87,13 +87,13 @@ public class UnitAimHelpControl : UnitAimControl
 		crosshair.SetTarget(null);
 	}
 	
-	private void OnGameObjectTap(GameObject obj, Vector3 point)
+	private void OnGameObjectTap(GameObject tapped, Vector3 point)
 	{
 		// Taps on objects tagged "Friendly" are ignored. GetComponent may return null, which
 		// clears the target.
-		if (!obj.tag.Equals(TAG))
+		if (!tapped.tag.Equals(TAG))
 		{
-			SetTarget(obj.GetComponent<Target>());
+			SetTarget(tapped.GetComponent<Target>());
 		}
 	}
 	

@@ -158,9 +158,9 @@ public class UnitJoystickAutoAim : UnitAimControl
 	/// Unlike the other schemes there is no change check, so the crosshair is updated on every
 	/// call.
 	/// </summary>
-	private void SetTarget(AimTarget unit)
+	private void SetTarget(AimTarget aimTarget)
 	{
-		target = unit;
+		target = aimTarget;
 		
 		crosshair.SetTarget(target);
 	}

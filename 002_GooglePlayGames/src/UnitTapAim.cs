@@ -98,11 +98,11 @@ public class UnitTapAim : UnitAimControl
 		gameObjectController.onGameObjectTap -= OnGameObjectTap;
 	}
 	
-	private void OnGameObjectTap(GameObject obj, Vector3 point)
+	private void OnGameObjectTap(GameObject tapped, Vector3 point)
 	{
-		if (!obj.tag.Equals(TAG))
+		if (!tapped.tag.Equals(TAG))
 		{
-			SetTarget(obj.GetComponent<Target>());
+			SetTarget(tapped.GetComponent<Target>());
 		}
 	}
 	

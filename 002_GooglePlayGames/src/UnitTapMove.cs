@@ -38,7 +38,7 @@ public class UnitTapMove : UnitMoveControl
 		gameObjectController.onGameObjectDoubleTap -= OnGameObjectDoubleTap;
 	}
 	
-	private void OnGameObjectTap(GameObject obj, Vector3 point)
+	private void OnGameObjectTap(GameObject tapped, Vector3 point)
 	{
 		if (unitMoveControlDelegate != null)
 		{
@@ -55,7 +55,7 @@ public class UnitTapMove : UnitMoveControl
 		}
 	}
 	
-	private void OnGameObjectDoubleTap(GameObject obj, Vector3 point)
+	private void OnGameObjectDoubleTap(GameObject tapped, Vector3 point)
 	{
 		if (unitMoveControlDelegate != null)
 		{

@@ -37,7 +37,7 @@ public class UnitTouchAim : UnitAimControl
 		gameObjectController.onGameObjectTap -= OnGameObjectTap;	
 	}
 	
-	private void OnGameObjectMove(GameObject obj, Vector3 point)
+	private void OnGameObjectMove(GameObject touched, Vector3 point)
 	{
 		if (unitAimControlDelegate != null)
 		{
@@ -53,7 +53,7 @@ public class UnitTouchAim : UnitAimControl
 		}
 	}
 	
-	private void OnGameObjectTap(GameObject obj, Vector3 point)
+	private void OnGameObjectTap(GameObject tapped, Vector3 point)
 	{
 		if (unitAimControlDelegate != null)
 		{

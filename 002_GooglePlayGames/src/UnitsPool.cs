@@ -13,10 +13,10 @@ public class UnitsPool : AObject{
 		for (int i = 0; i < elements.Length; i++){
 			GameObject item = elements[i];
 			for (int j = 0; j < count; j++){
-				GameObject obj = SceneResources.InstantiateItem(item, this.position, this.rotation);
+				GameObject clone = SceneResources.InstantiateItem(item, this.position, this.rotation);
 				// Copies are grouped by element: with count 3, element 1's copies fill indices 3
 				// to 5.
-				clones[i * count + j] = obj;
+				clones[i * count + j] = clone;
 			}
 		}
 
