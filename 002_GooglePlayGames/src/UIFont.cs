@@ -70,11 +70,11 @@ public class UIFont: MonoBehaviour
       var c = i + offset;
       var cKerning = new CharacterKerning(c, kerning);
 
-      foreach (var c1 in perCharacterKerning)
+      foreach (var each in perCharacterKerning)
       {
-        if (c1.character == c)
+        if (each.character == c)
         {
-          cKerning.kerning = c1.kerning;
+          cKerning.kerning = each.kerning;
         }
       }
 

@@ -110,11 +110,11 @@ public class UILayer : UIContainer, UIEventListener {
 				return true;
 			}
 
-			foreach (var i in listeners) {
+			foreach (var listener in listeners) {
 				// Objects destroyed at runtime (map buttons, shop elements) are skipped.
-				if ((i as Object) != null && i.Contains(touch.ray) && i.SetEvent(touch)) {
+				if ((listener as Object) != null && listener.Contains(touch.ray) && listener.SetEvent(touch)) {
 					if (!ended) {
-						touches[id] = i;
+						touches[id] = listener;
 					}
 					return true;
 				}

@@ -171,11 +171,11 @@ public class UIToggle: UILayer
       }
       else
       {
-        foreach (var i in listeners)
+        foreach (var listener in listeners)
         {
-          if (i != null && i.Contains(touch.ray) && i.SetEvent(touch))
+          if (listener != null && listener.Contains(touch.ray) && listener.SetEvent(touch))
           {
-            touches[id] = i;
+            touches[id] = listener;
             return true;
           }
         }
