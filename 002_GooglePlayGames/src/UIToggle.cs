@@ -35,7 +35,7 @@ public class UIToggle: UILayer
 
       foreach (Transform each in uiTransform)
       {
-        var uielement = ((UIElement)each.GetComponent<UIElement>());
+        var uielement = each.GetComponent<UIElement>();
 
         if (uielement != null)
         {
