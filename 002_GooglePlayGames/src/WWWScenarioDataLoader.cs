@@ -14,7 +14,7 @@ public class WWWScenarioDataLoader : MonoBehaviour
         public string name;
         public string url;
     }
-    private Queue<Link> pool = new Queue<Link>();
+    private Queue<Link> queue = new Queue<Link>();
     public Link[] links;
     public bool loadAtStart = false;
     private WWWFileLoader fileLoader;
@@ -40,19 +40,19 @@ public class WWWScenarioDataLoader : MonoBehaviour
             fileLoader.onLoadFailed += OnLoadFailed;
         }
         // Restarting refills the queue from links and drops anything still pending.
-        pool.Clear();
+        queue.Clear();
         foreach (Link link in links)
         {
-            pool.Enqueue(link);
+            queue.Enqueue(link);
         }
         LoadNext();
     }
     private Link activeLink;
     private void LoadNext()
     {
-        if (pool.Count > 0)
+        if (queue.Count > 0)
         {
-            activeLink = pool.Dequeue();            
+            activeLink = queue.Dequeue();            
             fileLoader.Load(activeLink.url);
             if (onProgressUpdated != null) 
                 onProgressUpdated(this, progress);
@@ -83,7 +83,7 @@ public class WWWScenarioDataLoader : MonoBehaviour
     {
         // Counts dequeued links, not finished ones. With 4 links and 3 still queued, this gives 1
         // - 3/4 = 0.25.
-        get { return 1f - (float)pool.Count / (float)links.Length; }
+        get { return 1f - (float)queue.Count / (float)links.Length; }
     }
 
     public event System.Action<WWWScenarioDataLoader, float> onProgressUpdated;
