@@ -33,10 +33,10 @@ public class UnitContainer : Order
 	{
 		// Pooled object with a random yaw; unit is assigned before activation so OnEnable and
 		// Ready see it.
-		GameObject newObj = SceneResources.Pop(gameObject, location, Quaternion.Euler(Vector3.up*UnityEngine.Random.Range(0, 360f)));
-		UnitContainer container = newObj.GetComponent<UnitContainer>();
+		GameObject clone = SceneResources.Pop(gameObject, location, Quaternion.Euler(Vector3.up*UnityEngine.Random.Range(0, 360f)));
+		UnitContainer container = clone.GetComponent<UnitContainer>();
 		container.unit = unit;
-		newObj.SetActiveRecursively(true);
+		clone.SetActiveRecursively(true);
 		return container;
 	}
 
