@@ -15,12 +15,12 @@ public class ItemUpgradePricesConfig : MonoBehaviour
 	
 	public void LoadData()
 	{
-		string lines = file.text;
-		string[] values = lines.Split ('\n');
+		string text = file.text;
+		string[] lines = text.Split ('\n');
 		
-		foreach(string value in values)
+		foreach(string line in lines)
 		{
-			string[] data = value.Split(';');
+			string[] data = line.Split(';');
 			string itemName = data[0];
 			Item item = shopData.FindItem(itemName);
 			ItemUpgrades upgrades = item.upgrades;

@@ -16,12 +16,12 @@ public class LevelsDataConfig : MonoBehaviour
 	[ContextMenu("Load")]
 	public void LoadData()
 	{
-		string lines = file.text;
-		string[] values = lines.Split ('\n');
+		string text = file.text;
+		string[] lines = text.Split ('\n');
 		
-		foreach(string value in values)
+		foreach(string line in lines)
 		{
-			string[] data = value.Split(';');
+			string[] data = line.Split(';');
 			int level = int.Parse(data[0]);
 			int exp = int.Parse(data[1]);
 			Money reward = new Money(data[2].Equals("c") ? Money.Type.Cash : Money.Type.Gold, int.Parse(data[3]));
