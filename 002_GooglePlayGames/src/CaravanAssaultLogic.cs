@@ -48,7 +48,7 @@ public class CaravanAssaultLogic : AObject
             }
         }
     }
-    private void OnWaveStarted(SpawnScenarioEvent spawnEvent, int waveIndex)
+    private void OnWaveStarted(SpawnScenarioEvent spawnScenarioEvent, int waveIndex)
     {
         // Counts onWaveStarted calls; the loss needs this to reach waves.Length.
         view.SetWave(++wave);

@@ -72,7 +72,7 @@ public class OilRushLogic : AObject
             view.UpdatePoints(fraction.points);
         }
     }
-    private void OnWavesFinished(SpawnScenarioEvent scenarioEvent)
+    private void OnWavesFinished(SpawnScenarioEvent spawnScenarioEvent)
     {
         wavesFinished = true;
     }

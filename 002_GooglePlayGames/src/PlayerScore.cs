@@ -95,10 +95,10 @@ public class PlayerScore : PlayerListener
         if (fragType == FragsController.FragType.Unit) this.kills++;
     }
 
-    private void OnScenarioFinished(Scenario scenario, bool success)
+    private void OnScenarioFinished(Scenario scenario, bool complete)
     {
         // A win after the mission has already ended (the unit died) is not counted.
-        if (success && !this.completed)
+        if (complete && !this.completed)
         {
             Metrics.MissionComplete(this.currentMission.name, this.playerInfo.level.value, scenario.timer.current, this.playerInfo.playerType);
 
@@ -106,7 +106,7 @@ public class PlayerScore : PlayerListener
             this.Invoke("CollectBonuses", 1.5f);
         }
 
-        this.Complete(success);
+        this.Complete(complete);
     }
 
     /// <summary>
