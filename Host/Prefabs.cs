@@ -5,9 +5,10 @@ using UnityEngine;
 /// <summary>
 /// The game's Resources prefabs "PlayerInfo", "ShopData", "Campaign" and "LevelLoader" as the prefab
 /// files hold them, built from the shipped data files and registered with Engine.RegisterPrefab, so
-/// PlayerInfo.current, ShopData.current, Campaign.Find() and LevelLoader.Find() find them as in the game. Each returns the prefab's (asset's)
-/// main component; build them again after every Engine.Reset. The shop's configs and PlayerInfoLog
-/// do their work in Start: step once after the first PlayerInfo.current / ShopData.current.
+/// PlayerInfo.current, ShopData.current, Campaign.Find() and LevelLoader.Find() find them as in the
+/// game. Each returns the prefab's (asset's) main component; build them again after every
+/// Engine.Reset. The shop's configs and PlayerInfoLog do their work in Start: step once after the
+/// first PlayerInfo.current / ShopData.current.
 /// </summary>
 public static class Prefabs {
 
